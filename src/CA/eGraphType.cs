@@ -1,0 +1,8 @@
+namespace ca
+{
+    public enum eGraphType
+    {
+        egtNormal = 0,
+        egtReference = 1,
+    }
+}

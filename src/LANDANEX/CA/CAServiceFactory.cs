@@ -1,0 +1,18 @@
+using LANDANEX.CA.BLL;
+using LANDANEX.Framework.BLL;
+
+namespace LANDANEX.CA
+{
+    public class CAServiceFactory
+    {
+        /// <summary>
+        /// 获取CAService
+        /// </summary>
+        /// <returns></returns>
+        public static ICAService GetCAService()
+        {
+            return new CAServiceBO();
+        }
+
+    }
+}
