@@ -20,7 +20,7 @@ namespace ca
 		protected internal const int DEFAULT_HEIGHT = 100;
 
 		/// <summary> The cellFraction array. Used to set up cellFractions. </summary>
-		protected internal AbstractCellFraction[][] cellFractions;
+		protected internal CellFraction[][] cellFractions;
 
 		/// <summary> For this cell, the width and height members. </summary>        
 		protected internal int width;
@@ -112,7 +112,7 @@ namespace ca
 		/// <param name="x"> the x position. </param>
 		/// <param name="y"> the y position. </param>
 		/// <returns> the AbstractCellFraction located at coordinate position (x, y). </returns>
-		public virtual AbstractCellFraction getCellFraction(int x, int y)
+		public virtual CellFraction getCellFraction(int x, int y)
 		{
 			assertPosition(x, y);
 			
@@ -124,7 +124,7 @@ namespace ca
 		/// </summary>
 		/// <param name="p"> the position p. </param>
 		/// <returns> the AbstractCellFraction located at position p. </returns>
-		public virtual AbstractCellFraction getCellFraction(ref System.Drawing.Point p)
+		public virtual CellFraction getCellFraction(ref System.Drawing.Point p)
 		{
 			int x = p.X;
 			int y = p.Y;

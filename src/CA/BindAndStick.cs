@@ -39,6 +39,7 @@ namespace ca
         /// Indicates that the molecule and protein will split to produce 2 new molecules.
         /// </summary>
         public const int SPLIT = 599;
+        public const int Activiates = BIND, Activates = INCREASED_INTERACTION, Inhibits = DECREASED_INTERACTION, Dissociates = SPLIT;
         /// <summary>
         /// Indicates the default affinity for a Bind and Stick interaction.
         /// </summary>

@@ -18,6 +18,7 @@ namespace ca
 		public const int SOUTHWEST = 6;
 		public const int WEST = 7;
 		public const int STAY = 8;
+		public const int STAY_PUT = STAY;
 		
 		/// <summary>An array of Strings containing each of the direction codes. </summary>
 		private static readonly System.String[] DIRECTIONS = new System.String[]{

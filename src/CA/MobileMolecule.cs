@@ -14,6 +14,7 @@ namespace ca
         ///</summary>
         protected internal const double DEFAULT_DIFFUSION_RATE = 0.0;
         protected internal static readonly int DEFAULT_PENETRATION_ABILITY = 3;
+        public const int PENETRATED_NONE = MoleculeBoundaryPenetrationAbilities.NONE, PENETRATED_OUTWARD = MoleculeBoundaryPenetrationAbilities.ACROSS_OUTWARD_FACING_MEMBRANES, PENETRATED_INWARD = MoleculeBoundaryPenetrationAbilities.ACROSS_INWARD_FACING_MEMBRANES, PENETRATED_BOTH = MoleculeBoundaryPenetrationAbilities.ACROSS_ALL_MEMBRANES;
         ///<summary>
         /// The rate at which a molecule diffuses. The diffusion rate represents
         /// the number of spatial units that a molecule can potentially move on each

@@ -216,9 +216,9 @@ namespace ca
 			CellFraction cf = default(CellFraction);
 			var membraneProteinsMovedNow = new System.Collections.Generic.List<Protein>();
 
-			foreach (var kvp in cell.MembraneBoundaries)
+			for (var membraneBoundaries = cell.MembraneBoundaries; membraneBoundaries.MoveNext(); )
 			{
-				mb = kvp.Value;
+				mb = membraneBoundaries.Current.Value;
 				minX = mb.MinX;
 				maxX = mb.MaxX;
 				minY = mb.MinY;
