@@ -602,7 +602,7 @@ namespace CA
             inInfo.SetColName(1, 3, "UNIT");
             inInfo.SetColName(1, 4, "UNIT_PRICE");
             inInfo.SetColName(1, 5, "ERP_FLAG");
-            inInfo.SetColName(1, 6, "MAT_C0DE");
+            inInfo.SetColName(1, 6, "MAT_CODE");
 
             inInfo.SetColVal(1, 1, 1, efLT_IN_CODE.EFEnterText);
             inInfo.SetColVal(1, 1, 2, efLT_IN_CODE_NAME.EFEnterText);

@@ -417,9 +417,9 @@ public class FormCAHY03 : EFForm
         outInfo.SetColVal(1, 1, 2, efDTP_IN_SHIFT_DATE.Text.Trim());
         outInfo.SetColVal(1, 1, 3, efCB_IN_MAT_NO.Text.Substring(0, 2));
         outInfo.SetColVal(1, 1, 4, efCB_IN_BACKLOG_CODE.Text.Substring(0, 1));
-        outInfo.SetColVal(1, 1, 5, efCB_IN_CREW_ID.Text.Trim());
+        outInfo.SetColVal(1, 1, 5, efCB_IN_CREW_ID.Text.Substring(0, 1));
         outInfo.SetColVal(1, 1, 6, efLT_IN_AMOUNT.EFEnterText.Trim());
-        outInfo.SetColVal(1, 1, 7, efCB_IN_SHIFT_ID.Text.Trim());
+        outInfo.SetColVal(1, 1, 7, efCB_IN_SHIFT_ID.Text.Substring(0, 1));
         outInfo.SetColVal(1, 1, 8, efLT_IN_UNIT_PRICE.EFEnterText.Trim());
         inInfo = EITuxedo.CallService("cahy03_upd", outInfo);
         if (inInfo.sys_info.flag != 0)
