@@ -43,6 +43,12 @@ namespace EF
 
     public class EFDateTimePicker : DateTimePicker
     {
+        /// <summary>The date in the picker's format; set, it takes any text DateTime.Parse reads.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { Value = DateTime.Parse(value); }
+        }
     }
 
     /// <summary>A caption (EFCname) and a text box (EFEnterText).</summary>

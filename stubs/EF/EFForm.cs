@@ -141,7 +141,6 @@ namespace EF
         {
             switch (step * 10 + key)
             {
-                case 2: return null;
                 case 3: return EF_PRE_DO_F3;
                 case 4: return EF_PRE_DO_F4;
                 case 5: return EF_PRE_DO_F5;

@@ -25,6 +25,9 @@ namespace EI
     {
         private static readonly string[] RecordKey = { "CBHY_CODE", "WHOLE_BACKLOG_CODE", "CUST_MAT_NO", "SHIFT_DATE", "CREW_ID" };
 
+        /// <summary>The columns of a code list (*_inqc).</summary>
+        private static readonly string[] CodeList = { "CBHY_CODE", "CBHY_CODE_NAME", "UNIT", "UNIT_PRICE", "VERSION_NO" };
+
         private static readonly Dictionary<string, string> Tables = new Dictionary<string, string>
         {
             ["CAHY01"] = "CBHY_CODE,CBHY_CODE_NAME,UNIT,UNIT_PRICE,ERP_FLAG,MAT_CODE,REC_REVISOR,REC_REVISE_TIME,VERSION_NO",
@@ -52,11 +55,13 @@ namespace EI
             string error;
             switch (service)
             {
-                case "cahy01_inq": case "cahy01_inqc": error = Query(codes01, req, reply); break;
+                case "cahy01_inq": error = Query(codes01, req, reply); break;
+                case "cahy01_inqc": error = Query(codes01, req, reply, CodeList); break;
                 case "cahy01_ins": error = InsertCode(codes01, req); break;
                 case "cahy01_upd": error = UpdateCode(codes01, req, false); break;
                 case "cahy01_del": error = UpdateCode(codes01, req, true); break;
-                case "cahy51_inq": case "cahy51_inqc": error = Query(codes51, req, reply); break;
+                case "cahy51_inq": error = Query(codes51, req, reply); break;
+                case "cahy51_inqc": error = Query(codes51, req, reply, CodeList); break;
                 case "cahy51_ins": error = InsertCode(codes51, req); break;
                 case "cahy51_upd": error = UpdateCode(codes51, req, false); break;
                 case "cahy51_del": error = UpdateCode(codes51, req, true); break;
@@ -115,10 +120,11 @@ namespace EI
         }
 
         /// <summary>
-        /// Rows whose code starts with CBHY_CODE and whose name holds CBHY_CODE_NAME; records also
-        /// by unit, date range, crew and shift ("", " " and "0" leave a filter out).
+        /// Answers the columns asked (all by default) of the rows whose code starts with CBHY_CODE
+        /// and whose name holds CBHY_CODE_NAME; of records, also by unit, date range, crew and
+        /// shift ("", " " and "0" leave a filter out).
         /// </summary>
-        private static string Query(DataTable table, Dictionary<string, string> req, EIInfo reply)
+        private static string Query(DataTable table, Dictionary<string, string> req, EIInfo reply, string[] columns = null)
         {
             Func<string, string, bool> eq = (col, v) => v == "" || v == "0" || v == col;
             string start = V(req, "SHIFT_DATE_START"), end = V(req, "SHIFT_DATE_END");
@@ -136,6 +142,7 @@ namespace EI
                 n++;
                 foreach (DataColumn c in table.Columns)
                 {
+                    if (columns != null && !columns.Contains(c.ColumnName)) continue;
                     string v = r[c] as string ?? "";
                     if (c.ColumnName == "SHIFT_DATE" && v.Length == 8) v = v.Substring(0, 4) + "-" + v.Substring(4, 2) + "-" + v.Substring(6);
                     reply.SetColVal(1, n, c.ColumnName, v);
