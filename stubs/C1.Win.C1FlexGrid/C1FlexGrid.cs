@@ -122,6 +122,13 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
+        /// <summary>The grid's menu opens over its cells too.</summary>
+        protected override void OnContextMenuStripChanged(EventArgs e)
+        {
+            view.ContextMenuStrip = ContextMenuStrip;
+            base.OnContextMenuStripChanged(e);
+        }
+
         private int FirstVisibleColumn()
         {
             foreach (DataGridViewColumn c in view.Columns)

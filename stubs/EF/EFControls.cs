@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace EF
@@ -15,7 +16,7 @@ namespace EF
     /// <summary>How an EFLabelText places its caption; every mode puts it left of the box.</summary>
     public enum ArrangeMode { Horizontal, Vertical, Right, Both, Width }
 
-    /// <summary>What an EFLabelText accepts; the number spellings take digits, sign and point only.</summary>
+    /// <summary>What an EFLabelText accepts; the number spellings take a signed decimal number only, IntStr a whole one.</summary>
     public enum ValueType { Char, CHAR, Character, String, STRING, All, Number, NUMBER, NumberA, Numeric, Money, IntStr, DECIMAL }
 
     public delegate void EFDropDownEventHandler(object sender, EventArgs e);
@@ -63,9 +64,9 @@ namespace EF
             {
                 bool number = EFType == ValueType.Number || EFType == ValueType.NUMBER || EFType == ValueType.NumberA
                     || EFType == ValueType.Numeric || EFType == ValueType.Money || EFType == ValueType.DECIMAL;
-                if ((number || EFType == ValueType.IntStr) && !char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar)
-                    && e.KeyChar != '-' && !(number && e.KeyChar == '.'))
-                    e.Handled = true;
+                if (!(number || EFType == ValueType.IntStr) || char.IsControl(e.KeyChar)) return;
+                string text = box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, e.KeyChar.ToString());
+                e.Handled = !Regex.IsMatch(text, number ? @"^-?\d*\.?\d*$" : @"^-?\d*$");
             };
             Controls.Add(box);
             Controls.Add(caption);
