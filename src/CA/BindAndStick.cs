@@ -501,7 +501,7 @@ namespace ca
             double prob = Global.random.NextDouble();
             double rate = 0.0;
 
-            rate = (double)activatorInteractions[p.ID];
+            activatorInteractions.TryGetValue(p.ID, out rate);
             rate += interactionProbability;
             if (rate > 1.0) rate = 1.0;
             else if (rate < 0.0) rate = 0.0;

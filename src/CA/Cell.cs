@@ -61,7 +61,6 @@ namespace ca
 			CellFraction cf = this.cellFractions[xPos][yPos];
 			if (cf.add(m)) {
 				if (m.Type == MoleculeType.Membrane) {
-					this.membraneRegionPositions.Add(p);
 					return returnVal;
 				}
 				if (m.Type == MoleculeType.Protein) {

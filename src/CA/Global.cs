@@ -30,7 +30,7 @@ namespace ca
 
 		}
 		public static RandomNumberGenerator random = new RandomNumberGenerator(nSeed);
-		public static string g_PathwayBasePath = @"c:\temp\biochemical pathways";
+		public static string g_PathwayBasePath = @"c:/temp/biochemical pathways";
 
 
 	}

@@ -1008,7 +1008,7 @@ public class SimCellSetup
             // Nothing - unchanged
             it = new TouchAndGo(molecules.getMolecule(p.A.name), molecules.getMolecule(p.B.name),
                                                 moleculeA, moleculeB,
-                                                777, p.probability);
+                                                (MoleculeA_Name == p.A.name && MoleculeB_Name == p.B.name) ? TouchAndGo.NO_CHANGE : TouchAndGo.CHANGE, p.probability);
 
             interactions.put(it);
         }

@@ -116,7 +116,7 @@ namespace ca
             {
                 // Fixed absolute path, independent of the pathway folder chosen in setup; the
                 // output folder must already exist for the stream to open.
-                return "c:\\temp\\output\\molvstimedata.txt";
+                return "c:/temp/output/molvstimedata.txt";
             }
         }
         
@@ -126,7 +126,7 @@ namespace ca
             // Same fixed output folder, for the spatial file.
             get
             {
-                return "c:\\temp\\output\\molvsspacedata.txt";
+                return "c:/temp/output/molvsspacedata.txt";
             }
         }
 
@@ -381,6 +381,15 @@ namespace ca
                 // Reached only when currentIteration is a multiple of
                 // InnerSimulationLoopPeriodSteps; the converter steps first in this outer block.
                 this.moleculeConverter.step();
+                // Turn back the proteins whose temporary conversion has run out.
+                foreach (KeyValuePair<int, Molecule> conversion in this.moleculeConverter.MoleculesToConvert)
+                {
+                    Point position = ((Cell)cell).getCoordinatebyID(conversion.Key);
+                    CellFraction fraction = cell.getCellFraction(ref position);
+                    if (fraction.hasProtein() && fraction.Protein.ID == conversion.Key)
+                        fraction.Protein.convertTo(conversion.Value);
+                }
+                this.moleculeConverter.MoleculesToConvert.Clear();
 
                 if (DEBUG)
                 {

@@ -116,11 +116,11 @@ namespace ca
 			string szFile = "";
 			if (GraphType == eGraphType.egtNormal)
 			{
-				szFile = "c:\\temp\\output\\molvstimedata.txt";
+				szFile = "c:/temp/output/molvstimedata.txt";
 			}
 			else
 			{
-				szFile = "c:\\temp\\Graphdata\\molvstimedata.txt";
+				szFile = "c:/temp/Graphdata/molvstimedata.txt";
 			}
 			m_molecules = parse_output(szFile);
 			longest_name = "";

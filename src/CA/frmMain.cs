@@ -305,24 +305,24 @@ namespace ca
 				obj__RegistryKey2 = obj__RegistryKey1.OpenSubKey("Software\\SimCell.net\\uiOptions", true);
 			}
 			
-			Global.g_PathwayBasePath = obj__RegistryKey2.GetValue("PathwayBasePath", "c:\\temp\\biochemical pathways").ToString();
+			Global.g_PathwayBasePath = obj__RegistryKey2.GetValue("PathwayBasePath", "c:/temp/biochemical pathways").ToString();
 			obj__RegistryKey2.Close();
 			obj__RegistryKey1.Close();
 			
-			if (!System.IO.Directory.Exists("c:\\temp"))
+			if (!System.IO.Directory.Exists("c:/temp"))
 			{
-				System.IO.Directory.CreateDirectory("c:\\temp");
+				System.IO.Directory.CreateDirectory("c:/temp");
 			}
 			
-			if (!System.IO.Directory.Exists("c:\\temp\\output"))
+			if (!System.IO.Directory.Exists("c:/temp/output"))
 			{
-				System.IO.Directory.CreateDirectory("c:\\temp\\output");
+				System.IO.Directory.CreateDirectory("c:/temp/output");
 			}
 		}
 		
 		private void  cmdLoadGlycolysis_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Glycolysis.scf", 9500);
+			RunSimulation(Global.g_PathwayBasePath + "/Glycolysis.scf", 9500);
 		}
 		
 		private void  RunSimulation(string szModelFileName, int nDuration)
@@ -414,52 +414,52 @@ namespace ca
 		
 		private void  cmdAspartateAndAlanineMetabolism_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Aspartate and alanine metabolism.scf", 500);
+			RunSimulation(Global.g_PathwayBasePath + "/Aspartate and alanine metabolism.scf", 500);
 		}
 		
 		private void  cmdCellcycle2_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Cell cycle 2.scf", 500);
+			RunSimulation(Global.g_PathwayBasePath + "/Cell cycle 2.scf", 500);
 		}
 		
 		private void  cmdCircadianClock_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Circadian Clock.scf", 30000);
+			RunSimulation(Global.g_PathwayBasePath + "/Circadian Clock.scf", 30000);
 		}
 		
 		private void  cmdCoAsynthesis_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\CoA synthesis.scf", 1700);
+			RunSimulation(Global.g_PathwayBasePath + "/CoA synthesis.scf", 1700);
 		}
 		
 		private void  cmdFructoseMetabolismMuscle_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Fructose metabolism muscle.scf", 1500);
+			RunSimulation(Global.g_PathwayBasePath + "/Fructose metabolism muscle.scf", 1500);
 		}
 		
 		private void  cmdGluconeogenesis_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Gluconeogenesis.scf", 1300);
+			RunSimulation(Global.g_PathwayBasePath + "/Gluconeogenesis.scf", 1300);
 		}
 		
 		private void  cmdGlutamateMetabolism_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Glutamate metabolism.scf", 3500);
+			RunSimulation(Global.g_PathwayBasePath + "/Glutamate metabolism.scf", 3500);
 		}
 		
 		private void  CmdHistidineDegradation_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Histidine degradation.scf", 1000);
+			RunSimulation(Global.g_PathwayBasePath + "/Histidine degradation.scf", 1000);
 		}
 		
 		private void  cmdKetoneBodySynthesis_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Ketone body synthesis.scf", 2300);
+			RunSimulation(Global.g_PathwayBasePath + "/Ketone body synthesis.scf", 2300);
 		}
 		
 		private void  cmdKetoneBodySynthesisWithMembrane_Click(System.Object sender, System.EventArgs e)
 		{
-			RunSimulation(Global.g_PathwayBasePath + "\\Ketone body synthesis with membrane.scf", 5000);
+			RunSimulation(Global.g_PathwayBasePath + "/Ketone body synthesis with membrane.scf", 5000);
 		}
 		
 		private void  cmdSetup_Click(System.Object sender, System.EventArgs e)
