@@ -32,7 +32,7 @@ namespace CA
 
 		private const int MSI_MESSAGEBOX_OPEN = 0x03000000;
 
-		private static readonly string _licenseFile = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+"\\ZenvoVik\\Licenses\\ZenvoVik.lic";
+		private static readonly string _licenseFile = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+"/ZenvoVik/Licenses/ZenvoVik.lic";
 
 		private static MessageResult ShowMessageBox(Session session, string text, MessageIcon icon, MessageButtons buttons)
 		{
@@ -188,7 +188,7 @@ namespace CA
 			{
 				try
 				{
-					string fullAppDataPath = userFolder + templateForAppDataPath + @"\DrumThrash";
+					string fullAppDataPath = userFolder + templateForAppDataPath + Path.DirectorySeparatorChar + "DrumThrash";
 					if (Directory.Exists(fullAppDataPath))
 						Directory.Delete(fullAppDataPath, true);
 				}
@@ -199,7 +199,7 @@ namespace CA
 
 				try
 				{
-					string fullAppDataPath = userFolder + templateForAppDataPath + @"\drumthrash.com";
+					string fullAppDataPath = userFolder + templateForAppDataPath + Path.DirectorySeparatorChar + "drumthrash.com";
 					if (Directory.Exists(fullAppDataPath))
 						Directory.Delete(fullAppDataPath, true);
 				}
@@ -213,13 +213,14 @@ namespace CA
 		private static void GetAppDataMyFolderPath(out string baseUserFolder, out string templateForAppDataPath)
 		{
 			string myAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-			// The profile root is the path up to the first backslash found from index 5, and the
+			// The profile root is the path up to the first separator found from index 5, and the
 			// template is the rest after the user folder. For "C:\Users\ann\AppData\Local", the
 			// search from index 5 finds index 8, so the base is "C:\Users" and the template is
-			// "\AppData\Local". This assumes each profile sits one level below that root.
-			int index = myAppData.IndexOf(@"\", 5, StringComparison.Ordinal);
+			// "\AppData\Local"; for "/home/ann/.local/share" they are "/home" and "/.local/share".
+			// This assumes each profile sits one level below that root.
+			int index = myAppData.IndexOf(Path.DirectorySeparatorChar.ToString(), 5, StringComparison.Ordinal);
 			baseUserFolder = myAppData.Substring(0, index);
-			templateForAppDataPath = myAppData.Substring(myAppData.IndexOf(@"\", index+1, StringComparison.Ordinal));
+			templateForAppDataPath = myAppData.Substring(myAppData.IndexOf(Path.DirectorySeparatorChar.ToString(), index+1, StringComparison.Ordinal));
 		}
 	}
 }
