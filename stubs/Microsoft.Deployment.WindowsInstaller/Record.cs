@@ -16,7 +16,7 @@ namespace Microsoft.Deployment.WindowsInstaller
 			_fields[field] = value;
 		}
 
-		internal string GetString(int field)
+		public string GetString(int field)
 		{
 			return field < _fields.Length ? _fields[field] ?? "" : "";
 		}
