@@ -252,8 +252,10 @@ namespace LANDANEX.CA.UI.Control
 		/// <summary>
 		/// Reads the two combo selections; a missing selection yields null.
 		/// </summary>
-		public void GetSelectedRuFieldAndMatchType(RUField rufield, RUMatchType ruMatchType)
+		public void GetSelectedRuFieldAndMatchType(out RUField rufield, out RUMatchType ruMatchType)
 		{
+			rufield = null;
+			ruMatchType = null;
 			try
 			{
 				if (this.cboRuFields.SelectedItem != null)

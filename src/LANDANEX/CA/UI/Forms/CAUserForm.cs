@@ -476,8 +476,11 @@ namespace LANDANEX.CA.UI.Forms
                     }
                 }
                 editState = UserEditState.View;
+                currRow = 0;
                 if (fpSpread_User.ActiveSheet.RowCount > 0)
                 {
+                    numTxtOnlineNum.Text = this.fpSpread_User.ActiveSheet.Cells[0, 5].Text;
+                    cmbState.Text = this.fpSpread_User.ActiveSheet.Cells[0, 11].Text;
                     txtUserCode.Text = this.fpSpread_User.ActiveSheet.Cells[0, 1].Text;
                     this.txtUserName.Text = this.fpSpread_User.ActiveSheet.Cells[0, 2].Text;
                     this.txtPassWord.Text = this.fpSpread_User.ActiveSheet.Cells[0, 6].Text;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.CA.Model.Rule;
-using LANDANEX.CA.UI.Resource;
 using LANDANEX.CA.Model;
 using LANDANEX.CA.BLL;
 using LANDANEX.CA.BLL.Rule;

@@ -1,5 +1,4 @@
 using LANDANEX.CA.Resource.Common;
-using LANDANEX.CA.UI.Form;
 using LANDANEX.CA.BLL.FunctionRight;
 using LANDANEX.CA.BLL;
 using LANDANEX.CA.Model.CA;
