@@ -1,5 +1,4 @@
 using LANDANEX.CA.BLL;
-using LANDANEX.Framework.BLL;
 
 namespace LANDANEX.CA
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LANDANEX.CA.IDAL.CaAccount;
 using LANDANEX.CA.DAL.CaAccount;
 using LANDANEX.CA.Model.CA;
-using LANDANEX.CA.Model.Common;
 
 
 namespace LANDANEX.CA.BLL.CaAccount

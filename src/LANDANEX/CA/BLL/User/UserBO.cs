@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using LANDANEX.Framework.Util;
 using LANDANEX.CA.Model;
 using LANDANEX.CA.Model.CA;
 using LANDANEX.CA.IDAL.User;

@@ -5,7 +5,6 @@ using System.Data;
 
 using Raltetec.Tools.DAC;
 using DDTek.Oracle;
-using LANDANEX.CA.Resource.Common;
 
 namespace LANDANEX.CA.DAL.CaAccount
 {

@@ -9,7 +9,6 @@ using Raltetec.Tools.DAC;
 using LANDANEX.CA.IDAL.DataRight;
 using LANDANEX.CA.Model.CA;
 using LANDANEX.CA.Model.Rule;
-using LANDANEX.CA.Constant;
 
 namespace LANDANEX.CA.DAL.DataRight
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LANDANEX.CA.Model.Common;
 
 namespace LANDANEX.CA.Model.Rule
 {
