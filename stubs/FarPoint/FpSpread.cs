@@ -238,13 +238,16 @@ namespace FarPoint.Win.Spread
             foreach (DataGridViewColumn column in grid.Columns)
             {
                 if (!column.Visible) continue;
-                if (grid.CurrentCell == null || grid.CurrentCell.RowIndex != sheet.ActiveRowIndex)
+                bool was = rebuilding;
+                rebuilding = true;
+                try
                 {
-                    bool was = rebuilding;
-                    rebuilding = true;
-                    try { grid.CurrentCell = grid[column.Index, sheet.ActiveRowIndex]; }
-                    finally { rebuilding = was; }
+                    if (grid.CurrentCell == null || grid.CurrentCell.RowIndex != sheet.ActiveRowIndex)
+                        grid.CurrentCell = grid[column.Index, sheet.ActiveRowIndex];
+                    grid.ClearSelection();
+                    grid.Rows[sheet.ActiveRowIndex].Selected = true;
                 }
+                finally { rebuilding = was; }
                 return;
             }
         }
