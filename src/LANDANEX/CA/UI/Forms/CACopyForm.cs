@@ -356,7 +356,7 @@ namespace LANDANEX.CA.UI.Forms {
         /// <param name="currNode">当前节点</param>
         private void CopyNode(UserTreeNode currNode) {
             if (currNode.CheckedState == CheckState.Checked || currNode.CheckedState == CheckState.Indeterminate) {
-                if (currNode.Tag.ToString() == "2") {
+                if (Convert.ToInt32(currNode.Tag) == 2) {
                     // The source user is skipped, so it never receives a copy of its own rights.
                     if (currNode.User.UserID.ToString() != txtUserID.Text) {
                         fpSpread_User_Sheet1.RowCount = fpSpread_User_Sheet1.RowCount + 1;

@@ -144,7 +144,7 @@ namespace LANDANEX.CA.UI.Forms
             this.treMenu.Location = new System.Drawing.Point(0, 29);
             this.treMenu.Name = "treMenu";
             _override1.Multiline = Infragistics.Win.DefaultableBoolean.True;
-            _override1.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.Standard;
+            _override1.NodeStyle = Infragistics.Win.UltraWinTree.NodeStyle.CheckBox;
             this.treMenu.Override = _override1;
             this.treMenu.Size = new System.Drawing.Size(192, 344);
             this.treMenu.TabIndex = 7;

@@ -355,7 +355,7 @@ namespace LANDANEX.CA.UI.UIController
             {
                 for (int i = 0; i < userCLSTreeNode.Nodes.Count; i++)
                 {
-                    LoadUserInOneUserCLS((UserCLSTreeNode)userCLSTreeNode.Nodes[i]);
+                    LoadUserOfMenuInOneUserCLS(menuCode, (UserCLSTreeNode)userCLSTreeNode.Nodes[i]);
                 }
             }
 
