@@ -7,8 +7,6 @@ using LANDANEX.CA.Model.Rule;
 using LANDANEX.CA.Model;
 using LANDANEX.CA.BLL;
 using LANDANEX.CA.BLL.Rule;
-using WELNETIA.Log;
-using Raltetec.Tools.UtilityLib.Authorization;
 using LANDANEX.Framework.DTO;
 using LANDANEX.CA.UI.UIController;
 using Infragistics.Win.UltraWinTree;

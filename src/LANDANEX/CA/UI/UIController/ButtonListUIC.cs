@@ -1,9 +1,7 @@
-using LANDANEX.CA.Resource.Common;
 using LANDANEX.CA.BLL.FunctionRight;
 using LANDANEX.CA.BLL;
 using LANDANEX.CA.Model.CA;
 using System.Windows.Forms;
-using LANDANEX.CA.Resource.ResCommon;
 
 namespace LANDANEX.CA.UI.UIController
 {

@@ -4,14 +4,11 @@ using System.Data;
 using System.Windows.Forms;
 
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
-using Raltetec.Tools.UtilityLib.UI.PageData;
-using Raltetec.Tools.UtilityLib.UI.Controller;
 
 using LANDANEX.CA.BLL;
 using LANDANEX.CA.BLL.FunctionRight;
 using LANDANEX.CA.Model.CA;
 using LANDANEX.Framework.DTO;
-using LANDANEX.CA.UI.UICommon;
 using LANDANEX.CA.Model;
 using LANDANEX.CA.BLL.AppType;
 using LANDANEX.DC;

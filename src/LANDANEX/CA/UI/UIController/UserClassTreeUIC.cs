@@ -7,7 +7,6 @@ using LANDANEX.CA.BLL.UserClass;
 using LANDANEX.CA.BLL.User;
 using LANDANEX.CA.Model.CA;
 using LANDANEX.Framework.DTO;
-using LANDANEX.Framework.BLL;
 using LANDANEX.CA.Model;
 
 namespace LANDANEX.CA.UI.UIController
