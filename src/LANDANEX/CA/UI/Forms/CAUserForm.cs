@@ -1375,6 +1375,8 @@ namespace LANDANEX.CA.UI.Forms
             // 
             // dateTPOverDueDate
             // 
+            this.dateTPOverDueDate.CustomFormat = "yyyy-MM-dd";
+            this.dateTPOverDueDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTPOverDueDate.Location = new System.Drawing.Point(79, 195);
             this.dateTPOverDueDate.Name = "dateTPOverDueDate";
             this.dateTPOverDueDate.Size = new System.Drawing.Size(115, 21);
