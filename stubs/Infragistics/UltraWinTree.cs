@@ -225,6 +225,13 @@ namespace Infragistics.Win.UltraWinTree
             AfterSelect?.Invoke(this, new SelectEventArgs());
         }
 
+        /// <summary>A click on the tree raises Click once the clicked node is selected.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (!GetStyle(ControlStyles.StandardClick)) OnClick(e);
+        }
+
         protected override void OnAfterCheck(TreeViewEventArgs e)
         {
             base.OnAfterCheck(e);

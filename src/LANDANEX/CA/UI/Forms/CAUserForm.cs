@@ -318,7 +318,7 @@ namespace LANDANEX.CA.UI.Forms
             {
                 if (e.KeyChar == 13)
                 {
-                    System.Windows.Forms.SendKeys.Send("{TAB}");
+                    this.SelectNextControl((System.Windows.Forms.Control)sender, true, true, true, true);
                 }
             }
             catch (Exception ex)
