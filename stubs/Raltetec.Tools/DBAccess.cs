@@ -1,7 +1,8 @@
 // Stand-in for Raltetec.Tools.DAC.DBAccess, the static data-access component of the DAOs. It hands on to
 // MySqlConnector against MariaDB running with sql_mode=ORACLE: it owns the connection and the one
-// ambient transaction, binds ? marks by position (null as DBNull, enums as their number), and rewrites
-// Oracle's CONNECT BY ... START WITH, which MariaDB lacks, into WITH RECURSIVE in depth-first order.
+// ambient transaction, binds ? marks by position (null as DBNull, enums as their number), rewrites
+// Oracle's CONNECT BY ... START WITH, which MariaDB lacks, into WITH RECURSIVE in depth-first order, and
+// quotes the column name CONDITION, a reserved word in MariaDB but not in Oracle.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -117,7 +118,7 @@ namespace Raltetec.Tools.DAC
             }
             try
             {
-                using (MySqlCommand command = new MySqlCommand(RewriteConnectBy(sql), connection, transaction))
+                using (MySqlCommand command = new MySqlCommand(ToMariaDb(sql), connection, transaction))
                 {
                     command.CommandType = commandType;
                     if (parameters != null)
@@ -142,6 +143,13 @@ namespace Raltetec.Tools.DAC
             if (value is Enum)
                 return Convert.ToInt64(value);
             return value;
+        }
+
+        private static readonly Regex ReservedColumn = new Regex(@"(?<![.\w`""])\bCONDITION\b(?![`""])", RegexOptions.IgnoreCase);
+
+        private static string ToMariaDb(string sql)
+        {
+            return ReservedColumn.Replace(RewriteConnectBy(sql), "`$0`");
         }
 
         private static readonly Regex ConnectByClause = new Regex(
