@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Windows.Forms;
 
 namespace LANDANEX.CA.UI
@@ -12,10 +11,7 @@ namespace LANDANEX.CA.UI
         [STAThread]
         static void Main()
         {
-            Raltetec.Tools.DAC.DBAccess.ConnectionString = ConfigurationManager.ConnectionStrings["LANDANEX"].ConnectionString;
-            Raltetec.Tools.UtilityLib.ApplicationContext.AppParameters.Schema = ConfigurationManager.AppSettings["Schema"];
-            LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID = int.Parse(ConfigurationManager.AppSettings["UserID"]);
-            LANDANEX.Framework.ApplicationContext.BusinessParameters.AppType = (LANDANEX.Framework.ApplicationContext.AppTypes)Enum.Parse(typeof(LANDANEX.Framework.ApplicationContext.AppTypes), ConfigurationManager.AppSettings["AppType"]);
+            LANDANEX.Framework.ApplicationContext.AppSettings.Load();
             Application.EnableVisualStyles();
             Application.Run(new CAMainForm());
         }
