@@ -42,10 +42,10 @@ namespace Games.Tests
 				process.StandardInput.Flush();
 			}
 
-			/// <summary>Waits up to ten seconds for the output to satisfy done.</summary>
-			public bool WaitFor(Func<string, bool> done)
+			/// <summary>Waits up to the given seconds for the output to satisfy done.</summary>
+			public bool WaitFor(Func<string, bool> done, int seconds = 10)
 			{
-				for (var i = 0; i < 200; i++, Thread.Sleep(50))
+				for (var i = 0; i < seconds * 20; i++, Thread.Sleep(50))
 					if (done(Output)) return true;
 				return done(Output);
 			}
@@ -92,7 +92,7 @@ namespace Games.Tests
 				foreach (var key in new[] { Left, Up, Right, Down })
 				{
 					game.Press(key);
-					if (game.WaitFor(o => frame.Matches(o).Count > 1)) break;
+					if (game.WaitFor(o => frame.Matches(o).Count > 1, 2)) break;
 				}
 				var frames = frame.Matches(game.Output).Cast<Match>().ToList();
 				Assert.Equal(2, frames.Count);
