@@ -26,7 +26,7 @@ if ! mariadb-admin --protocol=socket --socket="$data/mysqld.sock" -uroot ping >/
   nohup mariadbd --no-defaults --datadir="$data" --user="$(id -un)" --socket="$data/mysqld.sock" \
     --pid-file="$data/mysqld.pid" --bind-address=127.0.0.1 --port="$port" \
     --sql-mode=ORACLE,EMPTY_STRING_IS_NULL --lower-case-table-names=1 \
-    --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci \
+    --character-set-server=utf8mb4 --collation-server=utf8mb4_bin \
     --log-error="$data/mariadb.log" </dev/null >/dev/null 2>&1 &
   for _ in $(seq 60); do
     mariadb-admin --protocol=socket --socket="$data/mysqld.sock" -uroot ping >/dev/null 2>&1 && break
@@ -35,7 +35,7 @@ if ! mariadb-admin --protocol=socket --socket="$data/mysqld.sock" -uroot ping >/
 fi
 
 root() { mariadb --protocol=socket --socket="$data/mysqld.sock" -uroot "$@"; }
-root -e "DROP DATABASE IF EXISTS $db; CREATE DATABASE $db CHARACTER SET utf8mb4;
+root -e "DROP DATABASE IF EXISTS $db; CREATE DATABASE $db CHARACTER SET utf8mb4 COLLATE utf8mb4_bin;
   CREATE USER IF NOT EXISTS '$user'@'127.0.0.1' IDENTIFIED BY '$password';
   GRANT ALL ON $db.* TO '$user'@'127.0.0.1';"
 root --default-character-set=utf8mb4 "$db" <"$here/schema.sql"

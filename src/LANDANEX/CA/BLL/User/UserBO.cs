@@ -99,16 +99,14 @@ namespace LANDANEX.CA.BLL.User
                 {
                     return false;
                 }
-                // The existence check runs on the code as entered, before it is lowered, while the
-                // stored code is always lowercase.
+                // Codes are stored in lower case, so "ABC" is saved as "abc"; FindUser(string)
+                // lowers its argument so that lookups match.
+                user.Code = user.Code.ToLower();
                 if (userDAO.ExistUserCode(user.Code) == true)
                 {
                     errMsg = "用户编码已存在！";
                     return false;
                 }
-                // Codes are stored in lower case, so "ABC" is saved as "abc"; FindUser(string)
-                // lowers its argument so that lookups match.
-                user.Code = user.Code.ToLower();
                 this.userDAO.InsertUser(user);
                 return true;
             }
@@ -134,6 +132,7 @@ namespace LANDANEX.CA.BLL.User
                 {
                     return false;
                 }
+                user.Code = user.Code.ToLower();
                 // RepeatUserCode is given the UserID so that the record being updated is not
                 // counted as its own duplicate.
                 if (userDAO.RepeatUserCode(user.UserID, user.Code) == true)
@@ -141,7 +140,6 @@ namespace LANDANEX.CA.BLL.User
                     errMsg = "用户编号与现有记录重复！";
                     return false;
                 }
-                user.Code = user.Code.ToLower();
                 this.userDAO.UpdateUser(user);
                 return true;
             }

@@ -328,13 +328,11 @@ namespace LANDANEX.CA.DAL.User
         {
             try
             {
-                string sqlText = string.Format("Delete From {0}T_CAUSER Where USERCODE = ?", Schema);
+                string sqlText = string.Format("Delete From {0}T_CAUSER Where CODE = ?", Schema);
                 DACParameters parameters = new DACParameters();
                 OracleParameter param = null;
-                param = new OracleParameter("@WUSERID", OracleDbType.Decimal);
-                param.Size = 22;
-                param.Precision = 22;
-                param.Scale = 0;
+                param = new OracleParameter("@CODE", OracleDbType.Varchar);
+                param.Size = 20;
                 param.Value = userCode;
                 parameters.Add(param);
                 DBAccess.ExecuteNonQuery(System.Data.CommandType.Text,
@@ -371,7 +369,7 @@ namespace LANDANEX.CA.DAL.User
         {
             try
             {
-                string sqlText = string.Format("Select USERID, USERCLSID, CODE, NAME, MANAGERID, CREATEDATE, ONLINENUM, ORGAN, OVERDUEDATE, PASSWORD, REMARK, STATE, TYPE, UPDATEDATE From {0}T_CAUSER Where Code = ?", Schema);
+                string sqlText = string.Format("Select USERID, USERCLSID, CODE, NAME, MANAGERID, CREATEDATE, ONLINENUM, ORGAN, OVERDUEDATE, PASSWORD, REMARK, STATE, TYPE, UPDATEDATE, EMAIL From {0}T_CAUSER Where Code = ?", Schema);
                 DACParameters parameters = new DACParameters();
                 OracleParameter param = null;
                 param = new OracleParameter("@CODE", OracleDbType.Varchar);
@@ -526,7 +524,7 @@ namespace LANDANEX.CA.DAL.User
         {
             try
             {
-                string sqlText = string.Format("Select USERID, USERCLSID, CODE, NAME, MANAGERID, CREATEDATE, ONLINENUM, ORGAN, OVERDUEDATE, PASSWORD, REMARK, STATE, TYPE, UPDATEDATE From {0}T_CAUSER Where MANAGERID = {1} ORDER BY USERID", Schema, managerID);
+                string sqlText = string.Format("Select USERID, USERCLSID, CODE, NAME, MANAGERID, CREATEDATE, ONLINENUM, ORGAN, OVERDUEDATE, PASSWORD, REMARK, STATE, TYPE, UPDATEDATE, EMAIL From {0}T_CAUSER Where MANAGERID = {1} ORDER BY USERID", Schema, managerID);
                 DataTable dtUsers = DBAccess.ExecuteDataTable(System.Data.CommandType.Text,
                     sqlText, null, "Users");
                 List<LANDANEX.CA.Model.CA.CAUser> users = new List<CAUser>();
@@ -548,7 +546,7 @@ namespace LANDANEX.CA.DAL.User
         {
             try
             {
-                string sqlText = string.Format("Select USERID, USERCLSID, CODE, NAME, MANAGERID, CREATEDATE, ONLINENUM, ORGAN, OVERDUEDATE, PASSWORD, REMARK, STATE, TYPE, UPDATEDATE From {0}T_CAUSER Where State = {1} ORDER BY USERID", Schema, Convert.ToInt32(userState));
+                string sqlText = string.Format("Select USERID, USERCLSID, CODE, NAME, MANAGERID, CREATEDATE, ONLINENUM, ORGAN, OVERDUEDATE, PASSWORD, REMARK, STATE, TYPE, UPDATEDATE, EMAIL From {0}T_CAUSER Where State = {1} ORDER BY USERID", Schema, Convert.ToInt32(userState));
                 DataTable dtUsers = DBAccess.ExecuteDataTable(System.Data.CommandType.Text,
                     sqlText, null, "Users");
                 List<CAUser> users = new List<CAUser>();
@@ -717,6 +715,7 @@ namespace LANDANEX.CA.DAL.User
             if (userRow[12] != System.DBNull.Value)
                 user.Type = (UserType)Convert.ToInt32(userRow[12]);
             user.UpdateDate = userRow[13].ToString();
+            user.Email = userRow[14].ToString();
             return user;
         }
 
