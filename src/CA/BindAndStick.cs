@@ -39,6 +39,7 @@ namespace ca
         /// Indicates that the molecule and protein will split to produce 2 new molecules.
         /// </summary>
         public const int SPLIT = 599;
+        public const int Activiates = BIND, Activates = INCREASED_INTERACTION, Inhibits = DECREASED_INTERACTION, Dissociates = SPLIT;
         /// <summary>
         /// Indicates the default affinity for a Bind and Stick interaction.
         /// </summary>
@@ -500,7 +501,7 @@ namespace ca
             double prob = Global.random.NextDouble();
             double rate = 0.0;
 
-            rate = (double)activatorInteractions[p.ID];
+            activatorInteractions.TryGetValue(p.ID, out rate);
             rate += interactionProbability;
             if (rate > 1.0) rate = 1.0;
             else if (rate < 0.0) rate = 0.0;
