@@ -130,12 +130,11 @@ namespace LANDANEX.Tests
             Assert.Equal(64, rights.FindAppTypeItemID("64"));
 
             string errMsg = "";
-            CACtrlLevel payment = appTypes.FindAppTypeLevel(7);
-            payment.CtrlLevel = RightCtrlLevel.Button;
-            Assert.True(appTypes.SaveAppTypeLevel(payment, ref errMsg), errMsg);
-            Assert.Equal(RightCtrlLevel.Button, appTypes.FindAppTypeLevel(7).CtrlLevel);
-            payment.CtrlLevel = RightCtrlLevel.Menu;
-            Assert.True(appTypes.SaveAppTypeLevel(payment, ref errMsg), errMsg);
+            CACtrlLevel execution = new CACtrlLevel { AppTypeID = 66, CtrlLevel = RightCtrlLevel.Menu };
+            Assert.True(appTypes.SaveAppTypeLevel(execution, ref errMsg), errMsg);
+            Assert.Equal(RightCtrlLevel.Menu, appTypes.FindAppTypeLevel(66).CtrlLevel);
+            execution.CtrlLevel = RightCtrlLevel.AppType;
+            Assert.True(appTypes.SaveAppTypeLevel(execution, ref errMsg), errMsg);
         }
 
         internal static List<int> Ids(DataTable table, string column)
