@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts the LANDANEX database: MariaDB in Oracle mode in a private data directory, on 127.0.0.1 at the
 # port of the connection string in App.config, and loads schema.sql and seed.sql into it.
-# Idempotent: a server already answering on that port with the schema loaded is left as it is.
+# Idempotent: a server already answering on that port with the schema loaded is left as it is, and a data
+# directory that holds the schema keeps its rows when the server is started again.
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
 config="${1:-$here/../App.config}"
@@ -12,7 +13,8 @@ port="${port:-3310}"
 data="${LANDANEX_DB_DIR:-/tmp/landanex-db-$port}"
 client() { mariadb --protocol=tcp -h127.0.0.1 -P"$port" -u"$user" -p"$password" "$@"; }
 
-if [ "$(client -N "$db" -e "select count(*) from t_causer" 2>/dev/null || echo 0)" -gt 0 ]; then
+loaded() { [ "$(client -N "$db" -e "select count(*) from t_causer" 2>/dev/null || echo 0)" -gt 0 ]; }
+if loaded; then
   echo "LANDANEX database already running on 127.0.0.1:$port"
   exit 0
 fi
@@ -32,6 +34,10 @@ if ! mariadb-admin --protocol=socket --socket="$data/mysqld.sock" -uroot ping >/
     mariadb-admin --protocol=socket --socket="$data/mysqld.sock" -uroot ping >/dev/null 2>&1 && break
     sleep 1
   done
+  if loaded; then
+    echo "LANDANEX database started on 127.0.0.1:$port with its data (in $data)"
+    exit 0
+  fi
 fi
 
 root() { mariadb --protocol=socket --socket="$data/mysqld.sock" -uroot "$@"; }
