@@ -7,7 +7,6 @@ using LANDANEX.CA.BLL.UserClass;
 using LANDANEX.CA.BLL.User;
 using LANDANEX.CA.Model.CA;
 using LANDANEX.Framework.DTO;
-using LANDANEX.Framework.BLL;
 using LANDANEX.CA.Model;
 
 namespace LANDANEX.CA.UI.UIController
@@ -355,7 +354,7 @@ namespace LANDANEX.CA.UI.UIController
             {
                 for (int i = 0; i < userCLSTreeNode.Nodes.Count; i++)
                 {
-                    LoadUserInOneUserCLS((UserCLSTreeNode)userCLSTreeNode.Nodes[i]);
+                    LoadUserOfMenuInOneUserCLS(menuCode, (UserCLSTreeNode)userCLSTreeNode.Nodes[i]);
                 }
             }
 
