@@ -131,6 +131,18 @@ namespace EF
 
         public event EFDropDownEventHandler EFDropDownEvent;
 
+        /// <summary>With EFDropDown, a click raises EFDropDownEvent and the box's own list stays shut.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (EFDropDown && e.Button == MouseButtons.Left)
+            {
+                EFDropDownEvent?.Invoke(this, EventArgs.Empty);
+                Focus();
+                return;
+            }
+            base.OnMouseDown(e);
+        }
+
         protected override void OnDropDown(EventArgs e)
         {
             base.OnDropDown(e);

@@ -107,8 +107,8 @@ namespace EI
                 pick.Deactivate += (s, e) => { if (pick.DialogResult == DialogResult.None) pick.DialogResult = DialogResult.Cancel; };
                 pick.Controls.Add(list);
                 pick.Bounds = new Rectangle(at.Left, at.Bottom, Math.Max(at.Width, 120 * Math.Max(b.Names.Count, 1) + 8), 24 * (visibleRows + 1));
-                if (pick.ShowDialog() != DialogResult.OK || list.SelectedIndices.Count == 0) return -1;
-                return list.SelectedIndices[0] + 1;
+                DialogResult result = pick.ShowDialog();
+                return result != DialogResult.OK || list.SelectedIndices.Count == 0 ? -1 : list.SelectedIndices[0] + 1;
             }
         }
     }

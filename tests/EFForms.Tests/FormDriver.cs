@@ -58,7 +58,7 @@ namespace EFForms.Tests
             return ((EFForm)form).EFMsgInfo;
         }
 
-        /// <summary>Opens a code box's list (its drop-down handler) and picks the given row of the pick list.</summary>
+        /// <summary>Clicks a code box, which opens the code list, and picks the given row of the list.</summary>
         public static void Lookup(Form form, string box, int row)
         {
             Timer timer = new Timer { Interval = 200 };
@@ -75,12 +75,8 @@ namespace EFForms.Tests
             };
             timer.Start();
             ComboBox combo = Get<ComboBox>(form, box);
-            typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
-            for (int i = 0; i < 50 && timer.Enabled; i++)
-            {
-                System.Threading.Thread.Sleep(20);
-                Application.DoEvents();
-            }
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(combo, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
             timer.Dispose();
         }
 
