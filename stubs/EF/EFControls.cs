@@ -143,6 +143,7 @@ namespace EF
             base.OnMouseDown(e);
         }
 
+        /// <summary>With EFDropDown, a list opened from the keyboard is shut again and EFDropDownEvent raised.</summary>
         protected override void OnDropDown(EventArgs e)
         {
             base.OnDropDown(e);
