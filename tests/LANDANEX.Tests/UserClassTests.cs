@@ -32,10 +32,9 @@ namespace LANDANEX.Tests
             CAUserCLS grandchild = Db.NewClass(first.UserCLSID);
             CAUserCLS nextRoot = Db.NewClass();
 
-            List<int> all = classes.FindAllUserClasses().Select(c => c.UserCLSID).ToList();
-            int at = all.IndexOf(root.UserCLSID);
-            Assert.Equal(new[] { root.UserCLSID, first.UserCLSID, grandchild.UserCLSID, second.UserCLSID, nextRoot.UserCLSID },
-                all.Skip(at).Take(5));
+            int[] expected = { root.UserCLSID, first.UserCLSID, grandchild.UserCLSID, second.UserCLSID, nextRoot.UserCLSID };
+            // other tests may add classes meanwhile: only the order of these five counts
+            Assert.Equal(expected, classes.FindAllUserClasses().Select(c => c.UserCLSID).Where(expected.Contains));
 
             Assert.Equal(new[] { root.UserCLSID, first.UserCLSID, grandchild.UserCLSID, second.UserCLSID },
                 classes.FindUserClassWithChieldClasses(root.UserCLSID).Select(c => c.UserCLSID));
