@@ -96,11 +96,6 @@ namespace FarPoint.Win.Spread
                     ActiveSheet.Cells[e.RowIndex, e.ColumnIndex].Value = e.Value;
             };
             grid.CellBeginEdit += (s, e) => e.Cancel = !ActiveSheet.IsEditable(e.RowIndex, e.ColumnIndex);
-            grid.CurrentCellDirtyStateChanged += (s, e) =>
-            {
-                if (grid.IsCurrentCellDirty && grid.CurrentCell is DataGridViewCheckBoxCell)
-                    grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            };
             grid.CellFormatting += (s, e) =>
             {
                 if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
@@ -115,6 +110,12 @@ namespace FarPoint.Win.Spread
             {
                 if (e.RowIndex < 0) return;
                 ActiveSheet.SetActiveRow(e.RowIndex);
+                if (e.ColumnIndex >= 0 && ActiveSheet.Columns.Get(e.ColumnIndex).CellType is CheckBoxCellType
+                    && ActiveSheet.IsEditable(e.RowIndex, e.ColumnIndex))
+                {
+                    Cell cell = ActiveSheet.Cells[e.RowIndex, e.ColumnIndex];
+                    cell.Value = !(cell.Value is bool tick && tick);
+                }
                 CellClick?.Invoke(this, new CellClickEventArgs(e.RowIndex, e.ColumnIndex));
             };
         }
@@ -211,6 +212,8 @@ namespace FarPoint.Win.Spread
                     shown.HeaderText = column.Label;
                     shown.Width = Math.Max(5, (int)column.Width);
                     shown.Visible = column.Visible;
+                    // a click toggles a tick box in the sheet itself (see CellClick), not through the grid's editing
+                    shown.ReadOnly = tick;
                     shown.Resizable = column.Resizable ? DataGridViewTriState.True : DataGridViewTriState.False;
                     shown.DefaultCellStyle.Alignment = column.HorizontalAlignment == CellHorizontalAlignment.Center
                         ? DataGridViewContentAlignment.MiddleCenter : DataGridViewContentAlignment.MiddleLeft;
