@@ -75,7 +75,7 @@ namespace LANDANEX.UI.Tests
             DialogDone();
             form.Close();
 
-            Assert.Equal(new[] { "0:07", "0:0701", "0:0702" }, Menus(users[0].UserID));
+            Assert.Equal(new[] { "0:07", "0:0701", "0:0702", "0:0703" }, Menus(users[0].UserID));
             Assert.Equal(Menus(users[0].UserID), Menus(users[1].UserID));
             Assert.Equal(Menus(users[0].UserID), Menus(users[2].UserID));
         }
