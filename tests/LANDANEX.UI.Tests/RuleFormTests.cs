@@ -33,18 +33,19 @@ namespace LANDANEX.UI.Tests
         public void MenuFieldsAreSavedAndCopiedToTwoMenusThatShowThem()
         {
             RuleSetForm form;
-            SheetView grid = OpenOn(out form, "国库支付", "支付申请");
-            Assert.Equal(new[] { "AGENCY", "AMOUNT" }, Enumerable.Range(0, grid.RowCount).Select(r => grid.Cells[r, 1].Text));
+            SheetView grid = OpenOn(out form, "预算编制", "预算审核");
+            Assert.Equal(new[] { "AGENCY", "AMOUNT", "FUNDTYPE" }, Enumerable.Range(0, grid.RowCount).Select(r => grid.Cells[r, 1].Text));
             grid.Cells[0, 0].Value = true;
             grid.Cells[1, 0].Value = false;
+            grid.Cells[2, 0].Value = false;
             Tool(form, "保存");
-            Assert.Equal(new[] { "AGENCY" }, Fields(5));
+            Assert.Equal(new[] { "AGENCY" }, Fields(3));
 
             WhenDialogOpens(dialog =>
             {
                 UltraTree menus = Find<UltraTree>(dialog, "treMenu");
                 Assert.True(menus.CheckBoxes);
-                Node(menus, "预算编制", "预算审核").CheckedState = CheckState.Checked;
+                Node(menus, "国库支付", "支付申请").CheckedState = CheckState.Checked;
                 Node(menus, "国库支付", "支付审核").CheckedState = CheckState.Checked;
                 Click(dialog, "btnSel");
                 Tool(dialog, "复制");
@@ -54,10 +55,10 @@ namespace LANDANEX.UI.Tests
             DialogDone();
             form.Close();
 
-            Assert.Equal(new[] { "AGENCY" }, Fields(3));
-            Assert.Equal(new[] { "AGENCY" }, Fields(15));
             Assert.Equal(new[] { "AGENCY" }, Fields(5));
-            Assert.Equal(new[] { "AGENCY" }, Ticked(OpenOn(out form, "预算编制", "预算审核")));
+            Assert.Equal(new[] { "AGENCY" }, Fields(15));
+            Assert.Equal(new[] { "AGENCY" }, Fields(3));
+            Assert.Equal(new[] { "AGENCY" }, Ticked(OpenOn(out form, "国库支付", "支付申请")));
             form.Close();
             Assert.Equal(new[] { "AGENCY" }, Ticked(OpenOn(out form, "国库支付", "支付审核")));
             form.Close();
