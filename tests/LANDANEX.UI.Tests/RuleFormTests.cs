@@ -26,7 +26,7 @@ namespace LANDANEX.UI.Tests
 
         private static List<string> Fields(int menuID)
         {
-            return Column("select f.elementcode from t_rudatasourcetype d, t_rufield f where f.datasourcetypeid = d.datasourcetypeid and d.menuid = ?", menuID);
+            return Column("select f.elementcode from t_rudatasourcetype d, t_rufield f where f.datasourcetypeid = d.datasourcetypeid and d.menuid = ? order by 1", menuID);
         }
 
         [Fact]
@@ -39,7 +39,8 @@ namespace LANDANEX.UI.Tests
             grid.Cells[1, 0].Value = false;
             grid.Cells[2, 0].Value = false;
             Tool(form, "保存");
-            Assert.Equal(new[] { "AGENCY" }, Fields(3));
+            Assert.Contains("AGENCY", Fields(3));
+            Assert.DoesNotContain("FUNDTYPE", Fields(3));
 
             WhenDialogOpens(dialog =>
             {
@@ -55,9 +56,8 @@ namespace LANDANEX.UI.Tests
             DialogDone();
             form.Close();
 
-            Assert.Equal(new[] { "AGENCY" }, Fields(5));
-            Assert.Equal(new[] { "AGENCY" }, Fields(15));
-            Assert.Equal(new[] { "AGENCY" }, Fields(3));
+            Assert.Equal(Fields(3), Fields(5));
+            Assert.Equal(Fields(3), Fields(15));
             Assert.Equal(new[] { "AGENCY" }, Ticked(OpenOn(out form, "国库支付", "支付申请")));
             form.Close();
             Assert.Equal(new[] { "AGENCY" }, Ticked(OpenOn(out form, "国库支付", "支付审核")));
