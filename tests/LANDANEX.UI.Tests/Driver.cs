@@ -163,11 +163,11 @@ namespace LANDANEX.UI.Tests
             return Query(sql, values).Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).ToList();
         }
 
-        /// <summary>A new user class with new users in it, made through the module.</summary>
-        public static List<CAUser> NewUsers(int count, out CAUserCLS userClass)
+        /// <summary>A new user class (under the parent given) with new users in it, made through the module.</summary>
+        public static List<CAUser> NewUsers(int count, out CAUserCLS userClass, int parentClassID = 0)
         {
             string errMsg = "";
-            userClass = new CAUserCLS { Name = "cls" + Guid.NewGuid().ToString("N").Substring(0, 10) };
+            userClass = new CAUserCLS { Name = "cls" + Guid.NewGuid().ToString("N").Substring(0, 10), SupperID = parentClassID };
             Assert.True(CABOFactory.GetUserClassService().CreateUserClass(userClass, ref errMsg), errMsg);
             List<CAUser> users = new List<CAUser>();
             for (int i = 0; i < count; i++)
