@@ -30,6 +30,9 @@ namespace LANDANEX.UI.Tests
         private static Action<Form> onDialog;
         private static Exception dialogFault;
 
+        /// <summary>The texts of the message boxes answered so far.</summary>
+        public static readonly List<string> Messages = new List<string>();
+
         public static T Open<T>(T form) where T : Form
         {
             if (answerer == null)
@@ -61,6 +64,8 @@ namespace LANDANEX.UI.Tests
             {
                 if (form.GetType().Name == "MessageBoxForm")
                 {
+                    var text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    Messages.Add(text == null ? form.Text : (string)text.GetValue(form));
                     // every message box is answered Yes, or with its first button (OK)
                     Button answer = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")
                         ?? form.Controls.OfType<Button>().First();
