@@ -83,6 +83,7 @@ namespace LANDANEX.Tests
         {
             IRuleManageService rules = CABOFactory.GetRuleManageService();
             RUDataSourceType source = rules.FindRUDataSourceTypeByMenuID(2);
+            source.DataSourceTypeID = 0; // as RuleCopyForm does: the target gets a rule of its own
             source.MenuID = 13;
             source.DataSourceTypeName = "计划录入";
             string errMsg = "";

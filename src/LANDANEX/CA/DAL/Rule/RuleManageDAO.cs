@@ -473,16 +473,16 @@ or (length(code)=6 and substr(code,0,6) in (select distinct substr(code,0,6) fro
         
 
         /// <summary>
-        /// A type ID not yet in the table for this menu (a new type, or one copied from another
-        /// menu) means an insert with a new sequence ID. Otherwise the stored fields are
-        /// synchronised with the list. The type's name, menu and account are never updated here.
+        /// A type ID not yet in the table means an insert with a new sequence ID. Otherwise the
+        /// stored fields are synchronised with the list. The type's name, menu and account are
+        /// never updated here.
         /// </summary>
         private void UpdateOneRuDataSourceType(LANDANEX.CA.Model.Rule.RUDataSourceType ruDataSourceType)
         {
             try
             {
-                string strSQL = string.Format("SELECT COUNT(0) FROM {0}T_RUDATASOURCETYPE t WHERE T.DATASOURCETYPEID={1} AND T.MENUID={2}", 
-                    this.Schema,ruDataSourceType.DataSourceTypeID,ruDataSourceType.MenuID);
+                string strSQL = string.Format("SELECT COUNT(0) FROM {0}T_RUDATASOURCETYPE t WHERE T.DATASOURCETYPEID={1}", 
+                    this.Schema,ruDataSourceType.DataSourceTypeID);
                 if(DBAccess.GetInteger(strSQL)==0)
                 {
                     InsertOneDataSourceType(ruDataSourceType);

@@ -299,9 +299,10 @@ namespace LANDANEX.CA.UI.Forms
                         // This is reset before each save so a message from an earlier row does not
                         // flag a later one.
                         stropmessage = "";
-                        // The same object read from the source menu is reused for every row. Only
-                        // MenuID and DataSourceTypeName are overwritten, so every other setting
-                        // goes to each target unchanged.
+                        // The same object read from the source menu is reused for every row. MenuID
+                        // and DataSourceTypeName are overwritten, and DataSourceTypeID is cleared so
+                        // the save inserts a rule of the target's own.
+                        curDataType.DataSourceTypeID = 0;
                         curDataType.MenuID = Convert.ToInt32(fpSpread_Menu_Sheet1.Cells[i, 0].Text);
                         // The name is built as code, a dash, then name. A row with code "A01" and
                         // name "Budget" gives "A01-Budget".
