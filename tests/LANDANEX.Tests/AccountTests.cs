@@ -60,7 +60,7 @@ namespace LANDANEX.Tests
         {
             IRuleManageService rules = CABOFactory.GetRuleManageService();
             Assert.Equal(new[] { "=", ">=", "多选", "末级", "全部", "<=" }, rules.FindRUMatchTypes().Select(m => m.MatchTypeName));
-            Assert.Equal(new[] { "AGENCY", "AMOUNT", "FUNDTYPE" }, rules.GetCurElement(2).Keys);
+            Assert.Equal(new[] { "AGENCY", "AMT", "FUNDTYPE" }, rules.GetCurElement(2).Keys);
             Assert.Equal(new[] { "01", "0101", "0102" },
                 rules.FindMenusForDataRightRule(CABOFactory.GetAppTypeService().FindAppTypeLevel(1)).Select(m => m.Code));
             Assert.True(rules.RuleFieldUsed(rules.FindRuDataSourceTypeByMenuId(2, 0).RuFields.Single(f => f.ElementCode == "AGENCY")));

@@ -34,7 +34,7 @@ namespace LANDANEX.UI.Tests
         {
             RuleSetForm form;
             SheetView grid = OpenOn(out form, "预算编制", "预算审核");
-            Assert.Equal(new[] { "AGENCY", "AMOUNT", "FUNDTYPE" }, Enumerable.Range(0, grid.RowCount).Select(r => grid.Cells[r, 1].Text));
+            Assert.Equal(new[] { "AGENCY", "AMT", "FUNDTYPE" }, Enumerable.Range(0, grid.RowCount).Select(r => grid.Cells[r, 1].Text));
             grid.Cells[0, 0].Value = true;
             grid.Cells[1, 0].Value = false;
             grid.Cells[2, 0].Value = false;

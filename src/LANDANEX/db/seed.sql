@@ -8,7 +8,7 @@ INSERT INTO t_dictable VALUES (1, 't_dicenumitem', '枚举项', 'ITEMID', 3), (2
 INSERT INTO t_dicelement VALUES (1, 'APPTYPE', '应用类型', 1, 1), (2, 'SYSACCOUNT', '账套', 1, 1),
   (3, 'FUNDTYPE', '资金性质', 1, 1), (4, 'AGENCY', '预算单位', 2, 2);
 INSERT INTO t_dictablecolumn VALUES (1, 1, 'ITEMID', NULL, 'N'), (2, 2, 'ITEMID', NULL, 'N'),
-  (11, 0, '预算单位', 'AGENCY', 'N'), (12, 0, '资金性质', 'FUNDTYPE', 'N'), (13, 0, '金额', 'AMOUNT', 'AMT');
+  (11, 0, '预算单位', 'AGENCY', 'N'), (12, 0, '资金性质', 'FUNDTYPE', 'N'), (13, 0, '金额', 'AMT', 'N');
 INSERT INTO t_dicenumitem VALUES
   (1, 'APPTYPE', '01', '预算编制', 1, 1, NULL), (7, 'APPTYPE', '07', '国库支付', 1, 1, NULL),
   (64, 'APPTYPE', '64', '会计核算', 1, 1, NULL), (66, 'APPTYPE', '66', '预算执行', 1, 1, NULL),
