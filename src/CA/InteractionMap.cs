@@ -11,9 +11,9 @@ namespace ca
 	/// </summary>
 	public class InteractionMap
 	{
-		private Dictionary<string, Interaction> interactions = new Dictionary<string, Interaction>();
+		/// <summary> molecule name -> partner name -> their interaction, stored under both names. </summary>
+		private Dictionary<string, Dictionary<string, Interaction>> interactions = new Dictionary<string, Dictionary<string, Interaction>>();
 		private Dictionary<string, Interaction> splitInteractions = new Dictionary<string, Interaction>();
-		private Dictionary<string, List<string>> partners = new Dictionary<string, List<string>>();
 
 		/// <returns> the key of the pair of names a and b, the same in either order. </returns>
 		private static string pairKey(string a, string b)
@@ -21,16 +21,15 @@ namespace ca
 			return (String.CompareOrdinal(a, b) <= 0) ? a + "\n" + b : b + "\n" + a;
 		}
 
-		private void addPartner(string name, string partner)
+		private void add(string name, string partner, Interaction i)
 		{
-			List<string> list;
-			if (!partners.TryGetValue(name, out list))
+			Dictionary<string, Interaction> partners;
+			if (!interactions.TryGetValue(name, out partners))
 			{
-				list = new List<string>();
-				partners[name] = list;
+				partners = new Dictionary<string, Interaction>();
+				interactions[name] = partners;
 			}
-			if (!list.Contains(partner))
-				list.Add(partner);
+			partners[partner] = i;
 		}
 
 		/// <summary> Stores an interaction under the names of its two molecules; a later
@@ -39,9 +38,8 @@ namespace ca
 		{
 			string a = i.firstMolecule.getName();
 			string b = i.secondMolecule.getName();
-			interactions[pairKey(a, b)] = i;
-			addPartner(a, b);
-			addPartner(b, a);
+			add(a, b, i);
+			add(b, a, i);
 		}
 
 		/// <summary> Stores the sub-interaction of a split of molecules a and b; it is found
@@ -54,8 +52,10 @@ namespace ca
 		/// <returns> the interaction between the molecules named a and b, or null. </returns>
 		public virtual Interaction get(string a, string b)
 		{
-			Interaction i;
-			interactions.TryGetValue(pairKey(a, b), out i);
+			Dictionary<string, Interaction> partners;
+			Interaction i = null;
+			if (interactions.TryGetValue(a, out partners))
+				partners.TryGetValue(b, out i);
 			return i;
 		}
 
@@ -76,14 +76,14 @@ namespace ca
 		/// <returns> true if the molecule takes part in any interaction. </returns>
 		public virtual bool interacts(Molecule m)
 		{
-			return partners.ContainsKey(m.getName());
+			return interactions.ContainsKey(m.getName());
 		}
 
 		/// <returns> the names of the molecules that interact with the molecule of that name. </returns>
 		public virtual List<string> getMoleculesInteractingWith(string name)
 		{
-			List<string> list;
-			return partners.TryGetValue(name, out list) ? new List<string>(list) : new List<string>();
+			Dictionary<string, Interaction> partners;
+			return interactions.TryGetValue(name, out partners) ? new List<string>(partners.Keys) : new List<string>();
 		}
 	}
 }
