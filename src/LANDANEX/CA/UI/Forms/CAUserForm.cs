@@ -318,7 +318,7 @@ namespace LANDANEX.CA.UI.Forms
             {
                 if (e.KeyChar == 13)
                 {
-                    System.Windows.Forms.SendKeys.Send("{TAB}");
+                    this.SelectNextControl((System.Windows.Forms.Control)sender, true, true, true, true);
                 }
             }
             catch (Exception ex)
@@ -476,8 +476,11 @@ namespace LANDANEX.CA.UI.Forms
                     }
                 }
                 editState = UserEditState.View;
+                currRow = 0;
                 if (fpSpread_User.ActiveSheet.RowCount > 0)
                 {
+                    numTxtOnlineNum.Text = this.fpSpread_User.ActiveSheet.Cells[0, 5].Text;
+                    cmbState.Text = this.fpSpread_User.ActiveSheet.Cells[0, 11].Text;
                     txtUserCode.Text = this.fpSpread_User.ActiveSheet.Cells[0, 1].Text;
                     this.txtUserName.Text = this.fpSpread_User.ActiveSheet.Cells[0, 2].Text;
                     this.txtPassWord.Text = this.fpSpread_User.ActiveSheet.Cells[0, 6].Text;
@@ -1372,6 +1375,8 @@ namespace LANDANEX.CA.UI.Forms
             // 
             // dateTPOverDueDate
             // 
+            this.dateTPOverDueDate.CustomFormat = "yyyy-MM-dd";
+            this.dateTPOverDueDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTPOverDueDate.Location = new System.Drawing.Point(79, 195);
             this.dateTPOverDueDate.Name = "dateTPOverDueDate";
             this.dateTPOverDueDate.Size = new System.Drawing.Size(115, 21);

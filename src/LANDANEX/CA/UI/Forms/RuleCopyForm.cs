@@ -4,12 +4,9 @@ using System.Windows.Forms;
 
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using LANDANEX.CA.Model.Rule;
-using LANDANEX.CA.UI.Resource;
 using LANDANEX.CA.Model;
 using LANDANEX.CA.BLL;
 using LANDANEX.CA.BLL.Rule;
-using WELNETIA.Log;
-using Raltetec.Tools.UtilityLib.Authorization;
 using LANDANEX.Framework.DTO;
 using LANDANEX.CA.UI.UIController;
 using Infragistics.Win.UltraWinTree;
