@@ -33,15 +33,12 @@ namespace LANDANEX.DC
 
         public DicElement GetSingleElement(string elementCode)
         {
-            DataTable dt = Query(string.Format("select elementid, elementcode, elementname, codetype, tableid from {0}t_dicelement where elementcode=?", Schema), elementCode);
+            DataTable dt = Query(string.Format("select codetype, tableid from {0}t_dicelement where elementcode=?", Schema), elementCode);
             if (dt.Rows.Count == 0)
                 return null;
             DataRow row = dt.Rows[0];
             return new DicElement
             {
-                ElementID = GetIntFieldValue(row, "elementid"),
-                ElementCode = GetStringFieldValue(row, "elementcode"),
-                ElementName = GetStringFieldValue(row, "elementname"),
                 CodeType = GetIntFieldValue(row, "codetype"),
                 TableID = GetIntFieldValue(row, "tableid")
             };
@@ -59,15 +56,12 @@ namespace LANDANEX.DC
 
         public DicTableColumn GetSingleTableColumn(int tableID, string columnName)
         {
-            DataTable dt = Query(string.Format("select columnid, tableid, columnname, datatype from {0}t_dictablecolumn where tableid=? and upper(columnname)=upper(?)", Schema), tableID, columnName);
+            DataTable dt = Query(string.Format("select datatype from {0}t_dictablecolumn where tableid=? and upper(columnname)=upper(?)", Schema), tableID, columnName);
             if (dt.Rows.Count == 0)
                 return null;
             DataRow row = dt.Rows[0];
             return new DicTableColumn
             {
-                ColumnID = GetIntFieldValue(row, "columnid"),
-                TableID = GetIntFieldValue(row, "tableid"),
-                ColumnName = GetStringFieldValue(row, "columnname"),
                 DataType = GetStringFieldValue(row, "datatype")
             };
         }
@@ -81,7 +75,6 @@ namespace LANDANEX.DC
             {
                 TableID = GetIntFieldValue(row, "tableid"),
                 TableCode = GetStringFieldValue(row, "tablecode"),
-                TableName = GetStringFieldValue(row, "tablename"),
                 KeyColumn = GetStringFieldValue(row, "keycolumn"),
                 TableType = GetIntFieldValue(row, "tabletype")
             };

@@ -47,9 +47,6 @@ namespace LANDANEX.DC.Model.Element
     /// <summary>A dictionary element: CodeType 1 is a flat list, 2 a tree of levels.</summary>
     public class DicElement
     {
-        public int ElementID { get; set; }
-        public string ElementCode { get; set; }
-        public string ElementName { get; set; }
         public int CodeType { get; set; }
         public int TableID { get; set; }
     }
@@ -62,17 +59,13 @@ namespace LANDANEX.DC.Model.Table
     {
         public int TableID { get; set; }
         public string TableCode { get; set; }
-        public string TableName { get; set; }
         public string KeyColumn { get; set; }
         public int TableType { get; set; }
     }
 
-    /// <summary>A column of a dictionary table; DataType is "N" for numbers, "C" for text, "AMT" for amounts.</summary>
+    /// <summary>A column of a dictionary table; DataType is "N" for numbers, "C" for text.</summary>
     public class DicTableColumn
     {
-        public int ColumnID { get; set; }
-        public int TableID { get; set; }
-        public string ColumnName { get; set; }
         public string DataType { get; set; }
     }
 }
