@@ -63,5 +63,26 @@ namespace LANDANEX.UI.Tests
             Assert.Equal(new[] { "AGENCY" }, Ticked(OpenOn(out form, "国库支付", "支付审核")));
             form.Close();
         }
+
+        [Fact]
+        public void SecondSaveOnAMenuWithoutARuleUpdatesTheRuleTheFirstMade()
+        {
+            RuleSetForm form;
+            SheetView grid = OpenOn(out form, "会计核算", "行政单位账套", "凭证录入");
+            Assert.Empty(Fields(8));
+            grid.Cells[0, 0].Value = true;
+            grid.Cells[1, 0].Value = true;
+            Tool(form, "保存");
+            grid.Cells[1, 0].Value = false;
+            Tool(form, "保存");
+            Assert.Single(Column("select datasourcetypeid from t_rudatasourcetype where menuid = ?", 8));
+            Assert.Equal(new[] { "AGENCY" }, Fields(8));
+
+            // the last field unticked and saved: the menu is without a rule again
+            grid.Cells[0, 0].Value = false;
+            Tool(form, "保存");
+            form.Close();
+            Assert.Empty(Column("select datasourcetypeid from t_rudatasourcetype where menuid = ?", 8));
+        }
     }
 }

@@ -396,10 +396,11 @@ namespace LANDANEX.CA.UI.Forms
                     currRuDataType = node.RuDataSourceType;
                     // The stored rule is reloaded from the database so that only the difference is
                     // sent. Fields that are stored but no longer in memory are sent as deletions,
-                    // and fields in memory that are not stored are sent as additions.
+                    // and fields in memory that are not stored are sent as additions. The save goes
+                    // to the stored rule's id (0 when the menu has none yet).
                     ruDataType = ruleService.FindRuDataSourceTypeByMenuId(currRuDataType.MenuID, currRuDataType.AcctID);
                     RUDataSourceType saveRuDataType = new RUDataSourceType();
-                    saveRuDataType.DataSourceTypeID = currRuDataType.DataSourceTypeID;
+                    saveRuDataType.DataSourceTypeID = ruDataType.DataSourceTypeID;
                     saveRuDataType.DataSourceTypeName = currRuDataType.DataSourceTypeName;
                     saveRuDataType.MenuID = currRuDataType.MenuID;
                     saveRuDataType.AcctID = currRuDataType.AcctID;
