@@ -165,7 +165,7 @@ namespace ca
 				y = Direction.SOUTH;
 			}
 			
-			if (System.Math.Abs(cellX - x) < System.Math.Abs(cellY - y))
+			if (System.Math.Min(maxX - cellX, cellX - minX) < System.Math.Min(maxY - cellY, cellY - minY))
 				return x;
 			else
 				return y;
