@@ -409,10 +409,8 @@ namespace ca
 					int y = pos.Y;
 					CellFraction f = this.cellFractions[x][y];
 					MoleculeVector mv = f.SmallMolecules;
-					for (int i = 0; i < mv.Count; i++) {
-						SmallMolecule sm = (SmallMolecule) mv.moleculeAt(i);
-						mols.Add(sm);
-					}
+					SmallMolecule sm = (SmallMolecule) mv.getMolecule(index);
+					mols.Add(sm);
 				}
 			}
 			return mols;
