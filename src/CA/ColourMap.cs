@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.Serialization;
 namespace ca
 {
 	/// <summary> A mapping of strings (to represent the index by some key) to colors. 
@@ -25,6 +26,10 @@ namespace ca
 		/// <seealso cref="ColourMap()">
 		/// </seealso>
 		public ColourMap():base() { }
+
+		/// <summary> Construct a color map from serialized data.
+		/// </summary>
+		protected ColourMap(SerializationInfo info, StreamingContext context) : base(info, context) { }
 		
 		/// <summary> Registers an attribute to a given color or replaces the color associated
 		/// with the existing attribute.  The color mapped is passed back if the
