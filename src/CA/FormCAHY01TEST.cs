@@ -74,7 +74,7 @@ namespace CA
             reqInfo.SetColName(1, 4, "UNIT_PRICE");
             //其他信息串用表头输入输入域
             reqInfo.SetColVal(1, 1, 1, efshuru_code.EFEnterText);
-            reqInfo.SetColVal(1, 1, 2, efchaxun_code_name.EFEnterText);
+            reqInfo.SetColVal(1, 1, 2, efshuru_code_name.EFEnterText);
             reqInfo.SetColVal(1, 1, 3, efshuru_unit.EFEnterText);
             reqInfo.SetColVal(1, 1, 4, efshuru_unit_price.EFEnterText);
 
@@ -118,7 +118,7 @@ namespace CA
         private void FormtestCAHY01_EF_PRE_DO_F5(object sender, EF_Args e)
         {
             // Disables every control in the query and input groups. CANCEL_DO_F5 is the handler
-            // that re-enables all of them.
+            // that re-enables them, except version, revisor and revise time, which stay disabled.
             foreach (Control controlObj in this.efGroupBox1.Controls)
             {
                 controlObj.Enabled = false;
@@ -227,8 +227,12 @@ namespace CA
         private int delete()
         {
             // Uses the grid's current row rather than the input fields, so the code and version
-            // sent are that row's values even if the inputs were edited. Returns -1 on service
-            // failure and 0 after a successful delete and refresh.
+            // sent are that row's values even if the inputs were edited. Returns -1 when no data
+            // row is selected or on service failure, and 0 after a successful delete and refresh.
+            if (efGrid1.Rows.Count <= 1 || efGrid1.Row < 1)
+            {
+                return -1;
+            }
             EIInfo reqInfo = new EIInfo();
             reqInfo.SetColName(1, 1, "CBHY_CODE");
             reqInfo.SetColName(1, 2, "VERSION_NO");
@@ -261,6 +265,9 @@ namespace CA
             {
                 controlObj.Enabled = true;
             }
+            efshuru_version.Enabled = false;
+            efshuru_revisor.Enabled = false;
+            efshuru_revise_time.Enabled = false;
         }
 
 
