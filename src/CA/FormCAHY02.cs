@@ -72,7 +72,7 @@ namespace CA
             // value that parses to zero, such as 0.00, also counts as missing.
             if (this.efLT_AMOUNT.EFEnterText.Trim() == "" || decimal.Parse(this.efLT_AMOUNT.EFEnterText.Trim()) == 0)
             {
-                chk_data = chk_data + "数量";
+                chk_data = chk_data + "数量、";
             }
             
             if (this.efCB_CREW_ID.Text.Trim() == "")

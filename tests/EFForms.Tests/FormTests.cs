@@ -189,7 +189,7 @@ namespace EFForms.Tests
             Choose(form, "efCB_BACKLOG", "B");
             Choose(form, "efCB_MAT_NO", "B1");
             Press(form, "F3");
-            Assert.Equal(" 数量班次、班别、不允许为空值！", Message(form));
+            Assert.Equal(" 数量、班次、班别、不允许为空值！", Message(form));
             FormCAHY03 records = Open<FormCAHY03>();
             Press(records, "F2");
             Assert.Equal("没有查询到数据！", Message(records));
