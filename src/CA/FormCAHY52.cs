@@ -57,9 +57,11 @@ namespace CA
                 tmpstr = tmpstr + "主键(炉号)、";
             }
 
-            // An amount that is blank or that parses to zero counts as missing.
+            // An amount that is blank, not a number, or that parses to zero counts as missing.
+            decimal tmpAmount;
             if (efLT_AMOUNT.EFEnterText.Trim() == "" ||
-                decimal.Parse(efLT_AMOUNT.EFEnterText.Trim()) == 0)
+                !decimal.TryParse(efLT_AMOUNT.EFEnterText.Trim(), out tmpAmount) ||
+                tmpAmount == 0)
             {
                 tmpstr = tmpstr + "数量";
             }
