@@ -111,6 +111,14 @@ namespace CA
             {
                 return false;
             }
+            if (this.efCB_CREW_ID.Text.Trim() == "")
+            {
+                return false;
+            }
+            if (this.efCB_SHIFT_ID.Text.Trim() == "")
+            {
+                return false;
+            }
             // The amount must be present and nonzero. decimal.Parse throws on text that is not a
             // number rather than returning false, and a negative amount passes.
             if ((this.efLT_AMOUNT.EFEnterText.Trim() == "") || (decimal.Parse(this.efLT_AMOUNT.EFEnterText.Trim()) == 0M))
@@ -166,7 +174,7 @@ namespace CA
         {
             EIInfo info = new EIInfo();
             info.SetColName(1, "CBHY_CODE");
-            info.SetColName(1, "CBHY_CODE_NAME");
+            info.SetColName(2, "CBHY_CODE_NAME");
             info.SetColVal(1, 1, "");
             info.SetColVal(1, 2, "");
             EIInfo info2 = EITuxedo.CallService("testcahy01_inqc", info);
@@ -184,9 +192,11 @@ namespace CA
                 {
                     // The box is cut down to the one chosen name, so its Text is exactly what
                     // insert sends as CBHY_CODE_NAME.
+                    this.efCB_CODE_NAME.SelectedIndexChanged -= new EventHandler(this.efCB_CODE_NAME_SelectedIndexChanged);
                     this.efCB_CODE_NAME.Items.Clear();
                     this.efCB_CODE_NAME.Items.Add(info2.GetColVal(num, "cbhy_code_name"));
                     this.efCB_CODE_NAME.SelectedIndex = 0;
+                    this.efCB_CODE_NAME.SelectedIndexChanged += new EventHandler(this.efCB_CODE_NAME_SelectedIndexChanged);
                     this.efLT_CODE.EFEnterText = info2.GetColVal(num, "cbhy_code");
                     this.efLT_VERSION_NO.EFEnterText = info2.GetColVal(num, "version_no");
                 }
