@@ -144,7 +144,9 @@ namespace ca
             if (p == null)
                 throw new NullReferenceException("Protein argument cannot be null.");
 
-            // Overwrites any earlier bound protein; only the new protein's Bound flag is touched.
+            // Overwrites any earlier bound protein, clearing that protein's Bound flag first.
+            if (this.boundProtein != null)
+                this.boundProtein.Bound = false;
             this.boundProtein = p;
             this.boundProtein.Bound = true;
         }
