@@ -19,14 +19,14 @@ namespace ca
 
             foreach (string moleculeName in MoleculeList.Keys)
             {
-                Add(moleculeName, MoleculeList[moleculeName]);
+                this[moleculeName] = MoleculeList[moleculeName];
             }
         }
 
 
         public virtual Molecule putMolecule(Molecule m)
         {
-            Molecule previousMolecule = m;
+            Molecule previousMolecule = null;
             if (m == null)
                 throw new NullReferenceException("The specified molecule is null.");
 
@@ -54,7 +54,8 @@ namespace ca
 
         public virtual Molecule removeMolecule(string key)
         {
-            object removeVal = this[key];
+            Molecule removeVal;
+            TryGetValue(key, out removeVal);
             base.Remove(key);
             return (Molecule)removeVal;
         }
