@@ -52,7 +52,8 @@ namespace ca
 				    newBuilder.Append(comma);
 				}
 				//remove the last comma
-				newBuilder.Remove(newBuilder.Length - 1, 1);
+				if (pointsForMolecule.Count > 0)
+				    newBuilder.Remove(newBuilder.Length - 1, 1);
 
 				newBuilder.Append(newLine);
 				
