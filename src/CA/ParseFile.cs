@@ -43,6 +43,7 @@ namespace ca
             catch (System.IO.IOException e)
             {
                 System.Console.Error.WriteLine(e);
+                return;
             }
 
           
