@@ -112,7 +112,7 @@ namespace ca
 					
 					DNA dnaStrand = iter.Current.Key;
 					System.Drawing.Point pos = cell.getDNAStrandStart(dnaStrand);
-					if (boundary.contains(ref pos))
+					if (!dnaStrandProcessed.Contains(dnaStrand) && boundary.contains(ref pos))
 					{
 						cellularLocation.addInside(dnaStrand.makeProducts(), boundary);
 						dnaStrandProcessed.Add(dnaStrand);
