@@ -441,17 +441,18 @@ public class SimCellSetup
                     {
                         region = membrane.getRegion(membraneProtein_pos);
                         while (region.hasBoundProtein())
-                            region = membrane.getRegion(membraneProtein_pos++);
+                            region = membrane.getRegion(++membraneProtein_pos);
                     }
                     else
                     {
                         membraneProtein_pos = 3 * mem_width + 2 * mem_height - membraneProtein_pos - 3;
                         region = membrane.getRegion(membraneProtein_pos);
                         while (region.hasBoundProtein())
-                            region = membrane.getRegion(membraneProtein_pos--);
+                            region = membrane.getRegion(--membraneProtein_pos);
                     }
 
                     region.bindProtein((Protein)molecule.carbonCopy());
+                    hash_pos[membraneProtein_pos] = membraneProtein_pos;
                 }
                 else
                 {
@@ -479,13 +480,13 @@ public class SimCellSetup
                         membraneProtein_pos = mem_height + 2 * mem_width - membraneProtein_pos - 3;
                         region = membrane.getRegion(membraneProtein_pos);
                         while (region.hasBoundProtein())
-                            region = membrane.getRegion(membraneProtein_pos--);
+                            region = membrane.getRegion(--membraneProtein_pos);
                     }
                     else
                     {
                         region = membrane.getRegion(membraneProtein_pos);
                         while (region.hasBoundProtein())
-                            region = membrane.getRegion(membraneProtein_pos++);
+                            region = membrane.getRegion(++membraneProtein_pos);
                     }
 
                     region.bindProtein((Protein)molecule.carbonCopy());
@@ -501,7 +502,7 @@ public class SimCellSetup
                     int grandTimeOutAccumulator = 0;
 
                     // Search for an empty slot
-                    while (hash_pos.ContainsKey(randMembraneIndex))
+                    while (hash_pos.ContainsKey(randMembraneIndex) || membrane.getRegion(randMembraneIndex).hasBoundProtein())
                     {
                         randMembraneIndex = Global.random.Next(numRegions);
                         grandTimeOutAccumulator++;
@@ -1027,7 +1028,7 @@ public class SimCellSetup
     /// <returns>The location of the gene on the the DNA.</returns>
     private int gene_on_DNA(Pad_Objects DNA, Pad_Objects Gene, int DNA_length)
     {
-        double divideBy = (DNA.x2 - DNA.x1) / (Gene.x2 - Gene.x1);
+        double divideBy = (double)(DNA.x2 - DNA.x1) / (Gene.x2 - Gene.x1);
         double geneOnDna = get_region(DNA, Gene, false);
 
         // Search for proportional location
