@@ -115,7 +115,7 @@ namespace ca
             get
             {
                 // Fixed absolute path, independent of the pathway folder chosen in setup; the
-                // output folder must already exist for the stream to open.
+                // output folder is created if missing when the stream opens.
                 return "c:/temp/output/molvstimedata.txt";
             }
         }
@@ -775,8 +775,8 @@ namespace ca
             try
             {
                 // Overwrites any existing file and uses the system's default code page. A missing
-                // folder raises DirectoryNotFoundException, an IOException, which is logged and
-                // leaves the writer null.
+                // folder is created first; any IOException is logged and leaves the writer null.
+                Directory.CreateDirectory(Path.GetDirectoryName(msg));
                 this.out_molvstime = new StreamWriter(msg, false, System.Text.Encoding.Default);
             }
             catch (IOException ioe)
@@ -793,7 +793,8 @@ namespace ca
             try
             {
                 // Pushes buffered rows to disk so the file holds every interval written so far.
-                this.out_molvstime.Flush();
+                if (this.out_molvstime != null)
+                    this.out_molvstime.Flush();
             }
             catch (IOException ioe)
             {
@@ -828,6 +829,7 @@ namespace ca
             string msg = FullPath_molvsspace;
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(msg));
                 this.out_molvsspace = new StreamWriter(msg, false, System.Text.Encoding.Default);
             }
             catch (IOException ioe)
@@ -843,7 +845,8 @@ namespace ca
         {
             try
             {
-                this.out_molvsspace.Flush();
+                if (this.out_molvsspace != null)
+                    this.out_molvsspace.Flush();
             }
             catch (IOException ioe)
             {
