@@ -48,7 +48,8 @@ namespace ca
 			bool bMeasurePerformance = false;
 			
 			
-			System.Collections.Generic.List<SpontaneousReaction> possibleReactions = internalMap[reactantName];
+			System.Collections.Generic.List<SpontaneousReaction> possibleReactions;
+			internalMap.TryGetValue(reactantName, out possibleReactions);
 			if (possibleReactions == null)
 			{
 				throw new System.SystemException("No SpontaneousReactions exist for given reactantName.");
