@@ -356,9 +356,11 @@ namespace ca
 									{
 										m2 = ((Protein) (m2)).Parent;
 									}
-									((Protein) (m1)).Bound = false;
+									if (m1 is Protein)
+										((Protein) (m1)).Bound = false;
 									((Protein) (m2)).Bound = false;
-									moleculeConverter.addMoleculeToInsert(((Protein) (m1)).BoundedMolecules);
+									if (m1 is Protein)
+										moleculeConverter.addMoleculeToInsert(((Protein) (m1)).BoundedMolecules);
 									moleculeConverter.addMoleculeToInsert(((Protein) (m2)).BoundedMolecules);
 									((Protein) (m2)).dissociateAllBoundMolecules();
 									System.Drawing.Point tempPoint = System.Drawing.Point.Empty;
