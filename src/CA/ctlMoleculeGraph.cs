@@ -90,12 +90,17 @@ namespace ca
 			myPane.YAxis.Scale.Max = max_molecules;
 			myPane.XAxis.Scale.Max = max_time;
 
-			myPane.AxisChange(this.CreateGraphics());
+			using (Graphics g = this.CreateGraphics())
+			{
+				myPane.AxisChange(g);
+			}
 		}
 		private void ctlMoleculeGraph_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			SolidBrush paintBrush = new SolidBrush(Color.Gray);
-			e.Graphics.FillRectangle(paintBrush, this.ClientRectangle);
+			using (SolidBrush paintBrush = new SolidBrush(Color.Gray))
+			{
+				e.Graphics.FillRectangle(paintBrush, this.ClientRectangle);
+			}
 			if (myPane != null)
 				myPane.Draw(e.Graphics);
 		}
@@ -213,6 +218,11 @@ namespace ca
 			catch (System.IO.IOException e)
 			{
 				System.Console.Error.WriteLine(e);
+			}
+			finally
+			{
+				if (buffer_reader != null)
+					buffer_reader.Close();
 			}
 			return returnValue;
 		}
