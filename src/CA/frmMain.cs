@@ -291,6 +291,7 @@ namespace ca
 		}
 
 		private bool m_bStopRunning = false;
+		private bool m_bRunning = false;
 		
 		public frmMain()
 		{
@@ -301,7 +302,7 @@ namespace ca
 			
 			if (obj__RegistryKey2 == null)
 			{
-				obj__RegistryKey1.CreateSubKey("Software\\SimCell.net\\uiOptions\\");
+				obj__RegistryKey1.CreateSubKey("Software\\SimCell.net\\uiOptions\\").Close();
 				obj__RegistryKey2 = obj__RegistryKey1.OpenSubKey("Software\\SimCell.net\\uiOptions", true);
 			}
 			
@@ -327,6 +328,10 @@ namespace ca
 		
 		private void  RunSimulation(string szModelFileName, int nDuration)
 		{
+			if (m_bRunning)
+			{
+				return;
+			}
 			m_bStopRunning = false;
 			
 			lblStatus.Text = "loading";
@@ -374,6 +379,9 @@ namespace ca
             lblStatus.Text = "running";
 			System.DateTime dtStart = System.DateTime.Now;
 			int nStep;
+			m_bRunning = true;
+			try
+			{
 			for (nStep = 0;nStep < nDuration;nStep++)
 			{
 				lblStepCount.Text = nStep.ToString();
@@ -384,6 +392,11 @@ namespace ca
 				{
 					break;
 				}
+			}
+			}
+			finally
+			{
+				m_bRunning = false;
 			}
 
            simulator.Close();
@@ -398,6 +411,7 @@ namespace ca
 		{
 			frmDisplayGraph graphDlg = new frmDisplayGraph();
 			graphDlg.ShowDialog();
+			graphDlg.Dispose();
 		}
 		
 		private void  cmdDisplayReferenceGraph_Click(System.Object sender, System.EventArgs e)
@@ -405,6 +419,7 @@ namespace ca
 			frmDisplayGraph graphDlg = new frmDisplayGraph();
 			graphDlg.GraphType = eGraphType.egtReference;
 			graphDlg.ShowDialog();
+			graphDlg.Dispose();
 		}
 		
 		private void  cmdStop_Click(System.Object sender, System.EventArgs e)
@@ -466,6 +481,7 @@ namespace ca
 		{
 			frmSetup setupDlg = new frmSetup();
 			setupDlg.ShowDialog();
+			setupDlg.Dispose();
 		}
 	}
 }
