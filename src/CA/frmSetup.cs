@@ -46,7 +46,7 @@ namespace ca
 
             // WRITE OUT USERS CHOICES
             RegistryKey rk = Registry.CurrentUser;
-            RegistryKey sk1 = rk.OpenSubKey("Software\\SimCell.net\\uiOptions", true);
+            RegistryKey sk1 = rk.CreateSubKey("Software\\SimCell.net\\uiOptions");
             // Whatever the global holds at close is written, even when Browse was never used.
             sk1.SetValue("PathwayBasePath", Global.g_PathwayBasePath);
             sk1.Close();
