@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Text.RegularExpressions;
 
 using LANDANEX.CA.Model.CA;
 using LANDANEX.CA.BLL.AppType;
@@ -64,7 +65,7 @@ namespace LANDANEX.CA.BLL
 
         /// <summary>
         /// This is the alias token that DealwithDataRightString swaps for the caller's table alias.
-        /// Any "x" in stored filter text is treated as this token.
+        /// An "x" that stands as a whole word in stored filter text is treated as this token.
         /// </summary>
         public string DataRightPlaceholder
         {
@@ -458,12 +459,12 @@ namespace LANDANEX.CA.BLL
                 // throws here and is rethrown with its arguments attached.
                 if (dataRight.Length > 0 && dataRight != "(1=1)")
                 {
-                    // Each Replace is a plain ordinal substring swap over the whole text, not a
-                    // match on whole words. So every "x" anywhere becomes the alias, and the
+                    // Each Replace matches only whole tokens, not text inside longer words. The
                     // second Replace also sees text the first one inserted. For example, with
                     // alias "t" and element code "AG", "x.AG = 5" becomes "t.AG = 5" and then
                     // "t.agency_id = 5" when the field is "agency_id".
-                    return dataRight.Replace(DataRightPlaceholder, aliasName).Replace(elementCode, fieldName);
+                    string aliased = Regex.Replace(dataRight, @"(?<!\w)" + Regex.Escape(DataRightPlaceholder) + @"(?!\w)", aliasName.Replace("$", "$$"));
+                    return Regex.Replace(aliased, @"(?<!\w)" + Regex.Escape(elementCode) + @"(?!\w)", fieldName.Replace("$", "$$"));
                 }
                 return dataRight;
             }
