@@ -192,8 +192,13 @@ namespace LANDANEX.CA.BLL.UserClass
         {
             try
             {
-                // This overload deletes by ID without the child and usage checks that the object
-                // overload performs.
+                // This overload loads the class by ID and applies the same child and usage checks
+                // as the object overload.
+                CAUserCLS userClass = UserClassDAO.SelectUserClass(userCLSID);
+                if (userClass != null)
+                {
+                    return DeleteUserClass(userClass, ref errMsg);
+                }
                 UserClassDAO.DeleteUserClass(userCLSID);
 
                 return true;
