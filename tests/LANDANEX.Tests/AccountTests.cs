@@ -91,5 +91,20 @@ namespace LANDANEX.Tests
             Assert.Equal(new[] { "AGENCY", "FUNDTYPE" }, rules.FindRuDataSourceTypeByMenuId(13, 0).RuFields.Select(f => f.ElementCode).OrderBy(e => e));
             Assert.Equal(new[] { "AGENCY", "FUNDTYPE" }, rules.FindRuDataSourceTypeByMenuId(2, 0).RuFields.Select(f => f.ElementCode).OrderBy(e => e));
         }
+
+        [Fact]
+        public void RuleOfAMenuUnderOneAccountLeavesTheOtherAccountsRule()
+        {
+            IRuleManageService rules = CABOFactory.GetRuleManageService();
+            string errMsg = "";
+            foreach (int acctID in new[] { 101, 102 })
+            {
+                RUDataSourceType type = new RUDataSourceType { MenuID = 14, AcctID = acctID, DataSourceTypeName = "计划审核" };
+                type.RuFields.Add(new RUField { ColumnCode = "ITEMID", ElementCode = acctID == 101 ? "AGENCY" : "FUNDTYPE", IsEnum = 1, DataType = "N" });
+                Assert.True(rules.UpdateMenuRuDataSourceType(type, ref errMsg), errMsg);
+            }
+            Assert.Equal("AGENCY", rules.FindRuDataSourceTypeByMenuId(14, 101).RuFields.Single().ElementCode);
+            Assert.Equal("FUNDTYPE", rules.FindRuDataSourceTypeByMenuId(14, 102).RuFields.Single().ElementCode);
+        }
     }
 }

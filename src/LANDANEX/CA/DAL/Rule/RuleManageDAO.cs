@@ -417,13 +417,13 @@ or (length(code)=6 and substr(code,0,6) in (select distinct substr(code,0,6) fro
             }
         }
         /// <summary>
-        /// Deletes only the first type found for the menu, whatever its account, together with its
-        /// fields. Nothing happens if the menu has none.
+        /// Deletes only the first type found for the menu and account, together with its
+        /// fields. Nothing happens if that pair has none.
         /// </summary>
         private void DeleteRule(LANDANEX.CA.Model.Rule.RUDataSourceType ruData) {
             try {
-                string strSQL = string.Format("select DATASOURCETYPEID from {0}T_RUDATASOURCETYPE where menuId={1}",
-                    this.Schema,ruData.MenuID);
+                string strSQL = string.Format("select DATASOURCETYPEID from {0}T_RUDATASOURCETYPE where menuId={1} and acctid={2}",
+                    this.Schema,ruData.MenuID,ruData.AcctID);
                 DataTable dtResult = DBAccess.ExecuteDataTable(CommandType.Text, strSQL, "");
                 if (dtResult.Rows.Count > 0) {
                     int dataSourceTypeId = Convert.ToInt32(dtResult.Rows[0][0]);
