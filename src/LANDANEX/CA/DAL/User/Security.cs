@@ -144,7 +144,7 @@ namespace LANDANEX.CA.DAL.User {
             }
             catch (Exception)
             {
-                return false;
+                throw;
             }
         }
 
