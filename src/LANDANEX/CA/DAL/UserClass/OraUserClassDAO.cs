@@ -252,7 +252,7 @@ namespace LANDANEX.CA.DAL.UserClass
                     "( " +
                     "SELECT USERCLSID, SUPPERID, NAME, REMARK FROM {0}T_CAUSERCLS where userclsid in (" +
                     "Select USERCLSID From {0}T_CAUSER t where t.userid in\r\n" +
-                      "(select userid from {0}t_caaccfunc t1,t_caaccright t2 where t1.accrightid=t2.accrightid\r\n" +
+                      "(select userid from {0}t_caaccfunc t1,{0}t_caaccright t2 where t1.accrightid=t2.accrightid\r\n" +
                        "and menuid =(select menuid from {0}t_pubmenu where code=?)) \r\n" +
                     ")" +
                     "ORDER BY USERCLSID" +
