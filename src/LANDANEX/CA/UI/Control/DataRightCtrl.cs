@@ -281,6 +281,10 @@ namespace LANDANEX.CA.UI.Control
                     
                     // 从数据权限域列表中删除
                     DataRightDomainCtrls.Remove(toRemoveDataRightCtrl);
+
+                    // 释放已删除的分割框和数据权限域控件
+                    splitter.Dispose();
+                    toRemoveDataRightCtrl.Dispose();
                 }
 
                 // 将焦点置于指定的数据权限域
