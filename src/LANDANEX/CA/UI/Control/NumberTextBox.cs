@@ -221,6 +221,20 @@ namespace LANDANEX.CA.UI.Control
             }
         }
 
+        /// <summary>
+        /// Checks that the text after pasting holds an optional leading sign, digits, at most one
+        /// point and no more than Digital decimal places.
+        /// </summary>
+        private bool IsValidPastedNumber(string strContent)
+        {
+            string strText = this.Text ?? string.Empty;
+            int iStart = Math.Min(Math.Max(this.SelectionStart, 0), strText.Length);
+            int iEnd = Math.Min(iStart + Math.Max(this.SelectionLength, 0), strText.Length);
+            string strResult = strText.Substring(0, iStart) + strContent + strText.Substring(iEnd);
+            string strPattern = this.m_iDigital == 0 ? "^[\\-\\+]?[0-9]*$" : "^[\\-\\+]?[0-9]*(\\.[0-9]{0," + this.m_iDigital + "})?$";
+            return Regex.IsMatch(strResult, strPattern);
+        }
+
 
         /// <summary>
         /// 重写窗口过程函数
@@ -240,9 +254,9 @@ namespace LANDANEX.CA.UI.Control
                     string strContent = (string)iData.GetData(DataFormats.StringFormat);
                     if (this.m_bIsLetterOrDigit == false)
                     {
-                        // The pattern accepts any mix of signs, points and digits, such as
-                        // "+-1..2"; KeyPress limits do not apply to pasted text.
-                        if (Regex.IsMatch(strContent, "^([\\-\\+.0-9])+$"))
+                        // The resulting text must keep a single point and at most Digital
+                        // decimal places, as KeyPress enforces for typing.
+                        if (Regex.IsMatch(strContent, "^([\\-\\+.0-9])+$") && this.IsValidPastedNumber(strContent))
                         {
                             base.WndProc(ref m);
                         }
