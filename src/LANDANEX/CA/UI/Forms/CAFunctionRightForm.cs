@@ -396,9 +396,10 @@ namespace LANDANEX.CA.UI.Forms
                 {
                     UserTreeNode userNode = (UserTreeNode)treUser.SelectedNodes[0];
                     CAUser caUser = userNode.User;
-                    CACopyForm copyForm = new CACopyForm(caUser, false);
-
-                    copyForm.ShowDialog();
+                    using (CACopyForm copyForm = new CACopyForm(caUser, false))
+                    {
+                        copyForm.ShowDialog();
+                    }
 
                 }
                 else
@@ -437,7 +438,7 @@ namespace LANDANEX.CA.UI.Forms
 
 
                 /**菜单中可用按钮处理*/
-                if (chkButton.CheckedItems.Count > 0)
+                if (chkButton.Items.Count > 0 && treMenu.SelectedNodes.Count > 0)
                 {
 
                     MenuTreeNode menuNode = (MenuTreeNode)treMenu.SelectedNodes[0];
