@@ -2408,8 +2408,10 @@ namespace LANDANEX.CA.UI.Forms
                     CAUser user = userTreeNode.User;
                     // false is passed to CACopyForm as shown. The copy targets are chosen inside
                     // that form.
-                    CACopyForm copyFrom = new CACopyForm(user, false);
-                    copyFrom.ShowDialog();
+                    using (CACopyForm copyFrom = new CACopyForm(user, false))
+                    {
+                        copyFrom.ShowDialog();
+                    }
                 }
                 else
                 {
