@@ -126,6 +126,12 @@ namespace LANDANEX.UI.Tests
             Assert.Equal(name + "X", ClassName(id));
             Assert.Equal(name + "X", tree.SelectedNodes[0].Text);
 
+            // a blank name is refused: nothing saved, the tree keeps the stored name
+            Type(form, "txtUserCls", " ");
+            Tool(form, "保存");
+            Assert.Equal("用户类别名称为空！", LastMessage());
+            Assert.Equal(name + "X", tree.SelectedNodes[0].Text);
+
             Tool(form, "删除");
             Assert.Null(ClassName(id));
             Assert.DoesNotContain(tree.Nodes.Cast<UltraTreeNode>(), n => n.Text == name + "X");

@@ -42,6 +42,10 @@ namespace LANDANEX.CA.UI.Forms
         /// top-level one, and AddChildUserCLS creates one under the selected node.
         /// </summary>
         private UserCLSEditState editState;
+        /// <summary>
+        /// Set by SaveModifiedUserCLS: true only when the selected category was updated.
+        /// </summary>
+        private bool modifiedSaved;
 
         /// <summary>
         /// 获取用户类服务对话管理器
@@ -180,6 +184,11 @@ namespace LANDANEX.CA.UI.Forms
                             // SaveModifiedUserCLS writes to whichever node is selected at that
                             // moment.
                             this.SaveModifiedUserCLS();
+                            if (!this.modifiedSaved)
+                            {
+                                e.Cancel = true;
+                                break;
+                            }
                             MessageBoxEx.Show(this, Resource.INFO_11003, Resource.AppTitle);
                             e.Cancel = false;
                             break;
@@ -225,6 +234,13 @@ namespace LANDANEX.CA.UI.Forms
                 if (this.treUserCls.SelectedNodes.Count == 0)
                 {
                     MessageBoxEx.Show(this, Resource.INFO_11005, Resource.AppTitle);
+                    return;
+                }
+
+                int id = ((UserCLSTreeNode)this.treUserCls.SelectedNodes[0]).UserCLS.UserCLSID;
+                if (this.UserService.FindUserByUserClass(id).Count > 0)
+                {
+                    MessageBoxEx.Show(this, "本类别已存在用户，不能添加子类别！", Resource.AppTitle);
                     return;
                 }
 
@@ -296,6 +312,10 @@ namespace LANDANEX.CA.UI.Forms
 
                         // In View mode, saving means updating the selected existing category.
                         this.SaveModifiedUserCLS();
+                        if (!this.modifiedSaved)
+                        {
+                            return;
+                        }
                         break;
                 }
 
@@ -330,6 +350,8 @@ namespace LANDANEX.CA.UI.Forms
                     MessageBoxEx.Show(this, errMsg, Resource.AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
+
+                this.UserClassTreeUIC.LoadUserClassTree();
             }
             catch (Exception ex)
             {
@@ -359,6 +381,7 @@ namespace LANDANEX.CA.UI.Forms
         {
             // Works on the node selected at this moment; with no node selected, it shows a message
             // and changes nothing.
+            this.modifiedSaved = false;
             if (this.treUserCls.SelectedNodes.Count == 0)
             {
                 MessageBoxEx.Show(this, Resource.INFO_11006, Resource.AppTitle);
@@ -368,17 +391,23 @@ namespace LANDANEX.CA.UI.Forms
             // userCLS is a reference to the node's own object, not a copy, so GetInputUserCLSInfo
             // updates the node's data directly.
             CAUserCLS userCLS = ((UserCLSTreeNode)this.treUserCls.SelectedNodes[0]).UserCLS;
+            string oldName = userCLS.Name;
+            string oldRemark = userCLS.Remark;
             this.GetInputUserCLSInfo(userCLS);
 
             string errMsg = "";
 
             if (!this.UserClassService.UpdateUserClass(userCLS, ref errMsg))
             {
+                userCLS.Name = oldName;
+                userCLS.Remark = oldRemark;
                 MessageBoxEx.Show(this, errMsg, Resource.AppTitle);
+                return;
             }
 
             //即时修改节点文本
             this.treUserCls.SelectedNodes[0].Text = userCLS.Name;
+            this.modifiedSaved = true;
         }
 
         /// <summary>
@@ -522,6 +551,10 @@ namespace LANDANEX.CA.UI.Forms
                     case LANDANEX.CA.UI.UIController.UserCLSEditState.View:
 
                         this.SaveModifiedUserCLS();
+                        if (!this.modifiedSaved)
+                        {
+                            return;
+                        }
                         break;
                 }
 
