@@ -235,6 +235,16 @@ namespace LANDANEX.CA.UI.Forms
             }
         }
         /// <summary>
+        /// 获取表格行对应的规则要素代码
+        /// </summary>
+        /// <param name="row"></param>
+        /// <returns></returns>
+        private string GetRowElementCode(int row)
+        {
+            return fpSpread1_Sheet1.Cells[row, 2].Text == "金额" ? "AMT" : fpSpread1_Sheet1.Cells[row, 1].Text;
+        }
+
+        /// <summary>
         /// 获取原始规则要素的其他参数
         /// </summary>
         /// <param name="ruField"></param>
@@ -296,7 +306,7 @@ namespace LANDANEX.CA.UI.Forms
                             // earlier therefore show again when the menu is reselected.
                             for (int j = 0; j < node.RuDataSourceType.RuFields.Count; j++)
                             {
-                                if (fpSpread1_Sheet1.Cells[i, 1].Text == node.RuDataSourceType.RuFields[j].ElementCode)
+                                if (GetRowElementCode(i) == node.RuDataSourceType.RuFields[j].ElementCode)
                                 {
                                     locationRu = j;
                                     break;
@@ -352,6 +362,7 @@ namespace LANDANEX.CA.UI.Forms
                     // that have not been saved.
                     RuleCopyForm copyForm = new RuleCopyForm(menu,ruData);
                     copyForm.ShowDialog();
+                    copyForm.Dispose();
                 }
                 else
                 {
@@ -550,7 +561,7 @@ namespace LANDANEX.CA.UI.Forms
                     bool isHas = false;
                     for (int j = 0; j < menu.RuDataSourceType.RuFields.Count; j++)
                     {
-                        if (fpSpread1_Sheet1.Cells[i, 1].Text  == menu.RuDataSourceType.RuFields[j].ElementCode)
+                        if (GetRowElementCode(i) == menu.RuDataSourceType.RuFields[j].ElementCode)
                         {
                             isHas = true;
                             break;
@@ -583,7 +594,7 @@ namespace LANDANEX.CA.UI.Forms
                     // node's list.
                     for (int j = 0; j < menu.RuDataSourceType.RuFields.Count; j++)
                     {
-                        if (fpSpread1_Sheet1.Cells[i, 1].Text == menu.RuDataSourceType.RuFields[j].ElementCode)
+                        if (GetRowElementCode(i) == menu.RuDataSourceType.RuFields[j].ElementCode)
                         {
                             menu.RuDataSourceType.RuFields.RemoveAt(j);
                         }
