@@ -198,8 +198,8 @@ namespace LANDANEX.CA.UI.UIController
                 List<CACtrlLevel> ctrlLevelList = appTypeService.FindAllAppTypeLevel();
                 // Detaches AfterCheck while nodes are pre-checked from the user's rights, so
                 // setting CheckedState does not fire the interactive handler. It is attached again
-                // after the loop. If an exception is thrown, the catch shows a message and the
-                // handler stays detached.
+                // after the loop. If an exception is thrown, the catch shows a message and
+                // attaches the handler again.
                 this.TreeCtrl.AfterCheck -= this.TreeNodeAfterCheckDelegate;
                 for (int i = 0; i < ctrlLevelList.Count; i++)
                 {
@@ -214,11 +214,13 @@ namespace LANDANEX.CA.UI.UIController
                         this.ShowAccAppNodesByUserID(dt, ctrlLevelList[i]);
                     }
                 }
-                // Reattached only on success. The catch path leaves AfterCheck detached.
+                // Reattached here on success. The catch path reattaches AfterCheck as well.
                 this.TreeCtrl.AfterCheck += this.TreeNodeAfterCheckDelegate;
             }
             catch (Exception ex)
             {
+                this.TreeCtrl.AfterCheck -= this.TreeNodeAfterCheckDelegate;
+                this.TreeCtrl.AfterCheck += this.TreeNodeAfterCheckDelegate;
                 MessageBoxEx.ShowEx(ex, Resource.ERROR_13005, Resource.AppTitle, MessageBoxIcon.Error);
             }
         }
@@ -280,6 +282,8 @@ namespace LANDANEX.CA.UI.UIController
             }
             catch (Exception ex)
             {
+                this.TreeCtrl.AfterCheck -= this.TreeNodeAfterCheckDelegate;
+                this.TreeCtrl.AfterCheck += this.TreeNodeAfterCheckDelegate;
                 MessageBoxEx.ShowEx(ex, Resource.ERROR_13005, Resource.AppTitle, MessageBoxIcon.Error);
             }
         }
@@ -481,6 +485,10 @@ namespace LANDANEX.CA.UI.UIController
                             // In data-right mode the menu list is fetched again for each account
                             // set. The first fetch, from the caller, only supplies the root row.
                             menuList = this.ruleManageService.FindMenusForDataRightRule(ctrlLevel);
+                        }
+                        else if (j > 0)
+                        {
+                            menuList = this.functionRightService.FindMenusByAppType(ctrlLevel);
                         }
 
                         for (int i = 0; i < menuList.Count; i++)
@@ -798,9 +806,13 @@ namespace LANDANEX.CA.UI.UIController
                         parentNode = AddAccNode(parentNode, acctlist[j]);
                         SetAccNodeIsChecked(parentNode,dt,acctlist[j].ElementItemID);
 
-                        // The same FindMenusByAppType list is reused for every account set. Only
-                        // the account ID used for checking changes from one account set to the
-                        // next.
+                        // Each account set after the first gets its own FindMenusByAppType list,
+                        // so that its menu nodes share no menu objects (and their buttons) with
+                        // another account set's.
+                        if (j > 0)
+                        {
+                            menuList = functionRightService.FindMenusByAppType(ctrlLevel);
+                        }
                         if (menuList.Count > 1)
                         {
                             for (int i = 1; i < menuList.Count; i++)
