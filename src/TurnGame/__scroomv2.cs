@@ -296,8 +296,8 @@ namespace CAv3_implementation______ {
 								_temp0.Y = _var.Turns[i].Y;
 								_temp0.Left = true;
 								_temp0.Rigth = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)<=0;
-								_temp0.Down = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)-(_temp0.Left?0:1)<=0;
-								_temp0.Up = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)-(_temp0.Left?0:1)-(_temp0.Down?0:1)<=0;
+								_temp0.Down = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)-(_temp0.Rigth?0:1)<=0;
+								_temp0.Up = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)-(_temp0.Rigth?0:1)-(_temp0.Down?0:1)<=0;
 								_temp0.PlayerIn = false;
 								_temp0.NeighborLeft = _var.Turns[i];
 								_var.Turns[i].NeighborRight = _temp0;
@@ -331,7 +331,7 @@ namespace CAv3_implementation______ {
 								_temp1.Rigth = true;
 								_temp1.Down = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)<=0;
 								_temp1.Left = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)-(_temp1.Down?0:1)<=0;
-								_temp1.Up = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)-(_temp1.Down?0:1)-(_temp1.Rigth?0:1)<=0;
+								_temp1.Up = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)-(_temp1.Down?0:1)-(_temp1.Left?0:1)<=0;
 								_temp1.PlayerIn = false;
 								_temp1.NeighborRight = _var.Turns[i];
 								_var.Turns[i].NeighborLeft = _temp1;
