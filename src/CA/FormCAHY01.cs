@@ -533,10 +533,9 @@ namespace CA
                 head = head + "计量单位、";
             }
 
-            // A price of zero counts as missing. The || short-circuit keeps empty text away from
-            // Decimal.Parse, but non-numeric text makes Decimal.Parse throw a FormatException
-            // instead of being listed.
-            if (efLT_IN_PRICE.EFEnterText.Trim() == "" || Decimal.Parse(efLT_IN_PRICE.EFEnterText.Trim()) == 0)
+            // A price that is blank, not a number, or zero counts as missing.
+            Decimal price;
+            if (efLT_IN_PRICE.EFEnterText.Trim() == "" || !Decimal.TryParse(efLT_IN_PRICE.EFEnterText.Trim(), out price) || price == 0)
             {
                 head = head + "单价、";
             }

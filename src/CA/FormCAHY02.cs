@@ -68,9 +68,10 @@ namespace CA
                 chk_data = chk_data + "主键(炉号)、";
             }
 
-            // A blank amount is caught by the first test, so Parse only runs on non-empty text. A
-            // value that parses to zero, such as 0.00, also counts as missing.
-            if (this.efLT_AMOUNT.EFEnterText.Trim() == "" || decimal.Parse(this.efLT_AMOUNT.EFEnterText.Trim()) == 0)
+            // A blank amount, text that is not a number, and a value that parses to zero, such as
+            // 0.00, count as missing.
+            decimal amount;
+            if (this.efLT_AMOUNT.EFEnterText.Trim() == "" || !decimal.TryParse(this.efLT_AMOUNT.EFEnterText.Trim(), out amount) || amount == 0)
             {
                 chk_data = chk_data + "数量、";
             }

@@ -251,10 +251,10 @@ public class FormCAHY03 : EFForm
         { tmp += "机组、"; }
         if (efCB_IN_MAT_NO.Text.Trim() == "")
         { tmp += "主键(炉号)、"; }
-        // An empty amount short-circuits before decimal.Parse runs, and a parsed zero also counts
-        // as missing. Non-numeric text reaches decimal.Parse, which throws FormatException.
-        if (efLT_IN_AMOUNT.EFEnterText.Trim() == "" || decimal.Parse(efLT_IN_AMOUNT.EFEnterText.Trim()) == 0 )
-        { tmp += "数量"; }
+        // An empty amount, text that is not a number and a parsed zero count as missing.
+        decimal amount;
+        if (efLT_IN_AMOUNT.EFEnterText.Trim() == "" || !decimal.TryParse(efLT_IN_AMOUNT.EFEnterText.Trim(), out amount) || amount == 0 )
+        { tmp += "数量、"; }
         if (efCB_IN_CREW_ID.Text.Trim() == "")
         { tmp += "班次、"; }
         if (efCB_IN_SHIFT_ID.Text.Trim() == "")

@@ -66,9 +66,9 @@ namespace CA
                 strReturn += "机组、";
             }
 
-            // The blank test runs first, so the short-circuit || never parses an empty string; a
-            // quantity of zero also counts as missing.
-            if (efLT_AMOUNT.EFEnterText.Trim() == "" || decimal.Parse(efLT_AMOUNT.EFEnterText.Trim()) == 0)
+            // A blank quantity, text that is not a number and a quantity of zero count as missing.
+            decimal amount;
+            if (efLT_AMOUNT.EFEnterText.Trim() == "" || !decimal.TryParse(efLT_AMOUNT.EFEnterText.Trim(), out amount) || amount == 0)
             {
                 strReturn += "数量";
             }

@@ -351,10 +351,10 @@ namespace CA
 			{
 				t_col_name = t_col_name + "计量单位、";
 			}
-			// The price counts as missing when it is blank or parses to zero. Parse runs only when
-			// the text is not blank, because || short-circuits.
+			// The price counts as missing when it is blank, not a number, or zero.
+			Decimal price;
 			if(efLT_IN_UNIT_PRICE.EFEnterText.Trim()==""
-				|| Decimal.Parse(efLT_IN_UNIT_PRICE.EFEnterText.Trim())==0)
+				|| !Decimal.TryParse(efLT_IN_UNIT_PRICE.EFEnterText.Trim(), out price) || price==0)
 			{
 				t_col_name = t_col_name + "单价";
 			}

@@ -63,7 +63,7 @@ namespace CA
                 !decimal.TryParse(efLT_AMOUNT.EFEnterText.Trim(), out tmpAmount) ||
                 tmpAmount == 0)
             {
-                tmpstr = tmpstr + "数量";
+                tmpstr = tmpstr + "数量、";
             }
 
             if (efCB_CREW_ID.Text.Trim() == "")

@@ -119,9 +119,9 @@ namespace CA
             {
                 return false;
             }
-            // The amount must be present and nonzero. decimal.Parse throws on text that is not a
-            // number rather than returning false, and a negative amount passes.
-            if ((this.efLT_AMOUNT.EFEnterText.Trim() == "") || (decimal.Parse(this.efLT_AMOUNT.EFEnterText.Trim()) == 0M))
+            // The amount must be a nonzero number; a negative amount passes.
+            decimal amount;
+            if ((this.efLT_AMOUNT.EFEnterText.Trim() == "") || !decimal.TryParse(this.efLT_AMOUNT.EFEnterText.Trim(), out amount) || (amount == 0M))
             {
                 return false;
             }

@@ -190,6 +190,9 @@ namespace EFForms.Tests
             Choose(form, "efCB_MAT_NO", "B1");
             Press(form, "F3");
             Assert.Equal(" 数量、班次、班别、不允许为空值！", Message(form));
+            Type(form, "efLT_AMOUNT", "-"); // a sign alone is not a number
+            Press(form, "F3");
+            Assert.Equal(" 数量、班次、班别、不允许为空值！", Message(form));
             FormCAHY03 records = Open<FormCAHY03>();
             Press(records, "F2");
             Assert.Equal("没有查询到数据！", Message(records));
