@@ -500,7 +500,7 @@ namespace LANDANEX.CA.DAL.FunctionRight
         {
             try
             {
-                String strSql = String.Format("select t.itemid from t_dicenumitem t where t.elementcode='APPTYPE' and t.itemcode=?",
+                String strSql = String.Format("select t.itemid from {0}t_dicenumitem t where t.elementcode='APPTYPE' and t.itemcode=?",
                     Schema);
 
                 DACParameters DbParas = new DACParameters();

@@ -313,8 +313,7 @@ namespace LANDANEX.CA.DAL.Rule
         /// Returns the menus that carry a main bill type, plus their ancestor folders. A folder
         /// qualifies when its 2-, 4- or 6-character code is a prefix of such a menu's code; for
         /// example folder "01" sits above "0102" and "010203". Ordering by code puts each folder
-        /// before its children. The inner subqueries use t_pubmenu without the schema prefix and
-        /// without the apptypeid filter.
+        /// before its children. The inner subqueries use t_pubmenu without the apptypeid filter.
         /// </summary>
         public List<LANDANEX.Framework.DTO.PubMenu> SelectMenusForDataRightRule(LANDANEX.CA.Model.CA.CACtrlLevel caCtrlLevel)
         {
@@ -324,9 +323,9 @@ namespace LANDANEX.CA.DAL.Rule
                             from {0}t_pubmenu 
                             where apptypeid={1} and 
 (
-(length(code)=2 and substr(code,0,2) in (select distinct substr(code,0,2) from t_pubmenu where name is not null and appsystem=1 and (mainbilltypeid is not null)))
-or (length(code)=4 and substr(code,0,4) in (select distinct substr(code,0,4) from t_pubmenu where name is not null and appsystem=1 and (mainbilltypeid is not null)))
-or (length(code)=6 and substr(code,0,6) in (select distinct substr(code,0,6) from t_pubmenu where name is not null and appsystem=1 and (mainbilltypeid is not null)))
+(length(code)=2 and substr(code,0,2) in (select distinct substr(code,0,2) from {0}t_pubmenu where name is not null and appsystem=1 and (mainbilltypeid is not null)))
+or (length(code)=4 and substr(code,0,4) in (select distinct substr(code,0,4) from {0}t_pubmenu where name is not null and appsystem=1 and (mainbilltypeid is not null)))
+or (length(code)=6 and substr(code,0,6) in (select distinct substr(code,0,6) from {0}t_pubmenu where name is not null and appsystem=1 and (mainbilltypeid is not null)))
 )
                             and mainbilltypeid is null
                             union all

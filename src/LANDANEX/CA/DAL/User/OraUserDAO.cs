@@ -421,7 +421,7 @@ namespace LANDANEX.CA.DAL.User
                                             where t.userid in
                                             (
                                               select userid from {0}t_caaccfunc t1,{0}t_caaccright t2 where t1.accrightid=t2.accrightid
-                                                 and menuid =(select menuid from t_pubmenu where code=?)
+                                                 and menuid =(select menuid from {0}t_pubmenu where code=?)
                                             ) ORDER BY USERID", Schema);
                 DACParameters parameters = new DACParameters();
                 OracleParameter param = null;
@@ -452,7 +452,7 @@ namespace LANDANEX.CA.DAL.User
                                             where t.userid in
                                             (
                                               select userid from {0}t_caaccfunc t1,{0}t_caaccright t2 where t1.accrightid=t2.accrightid
-                                                 and menuid =(select menuid from t_pubmenu where code=?)
+                                                 and menuid =(select menuid from {0}t_pubmenu where code=?)
                                             ) and  t.userclsid={1} ORDER BY USERID", Schema, userCLSID);
                 DACParameters parameters = new DACParameters();
                 OracleParameter param = null;
