@@ -46,11 +46,43 @@ namespace LANDANEX.UI.Tests
             Assert.Equal(CheckState.Checked, Node(menus, "会计核算", "行政单位账套", "凭证录入").CheckedState);
             Assert.Equal(CheckState.Unchecked, Node(menus, "预算编制", "预算审核").CheckedState);
             Select(Node(menus, "预算编制", "预算录入"));
-            Assert.Equal(new[] { "新增", "删除" }, Find<CheckedListBox>(form, "chkButton").CheckedItems.Cast<object>().Select(b => b.ToString()));
+            buttons = Find<CheckedListBox>(form, "chkButton");
+            Assert.Equal(new[] { "新增", "删除" }, buttons.CheckedItems.Cast<object>().Select(b => b.ToString()));
+
+            // unticking every button of the selected menu and saving revokes them
+            buttons.SetItemChecked(0, false);
+            buttons.SetItemChecked(2, false);
+            Tool(form, "保存");
+            Assert.Empty(Column("select o.buttonid from t_caaccright r, t_caaccfunc f, t_caoperright o " +
+                "where f.accrightid = r.accrightid and o.acfuncid = f.acfuncid and r.userid = ?", user.UserID));
 
             Tool(form, "删除");
             form.Close();
             Assert.Empty(Menus(user.UserID));
+        }
+
+        [Fact]
+        public void ButtonsOfAMenuUnderOneAccountOutliveAVisitToItUnderAnother()
+        {
+            CAUserCLS userClass;
+            CAUser user = NewUsers(1, out userClass)[0];
+            CAFunctionRightForm form = OpenFor(user, userClass);
+            UltraTree menus = Find<UltraTree>(form, "treMenu");
+            Node(menus, "会计核算", "行政单位账套", "凭证录入").CheckedState = CheckState.Checked;
+            Select(Node(menus, "会计核算", "行政单位账套", "凭证录入"));
+            Find<CheckedListBox>(form, "chkButton").SetItemChecked(0, true);
+            Select(Node(menus, "预算编制", "预算录入"));
+            Tool(form, "保存");
+            form.Close();
+
+            form = OpenFor(user, userClass);
+            menus = Find<UltraTree>(form, "treMenu");
+            Select(Node(menus, "会计核算", "事业单位账套", "凭证录入"));
+            Select(Node(menus, "预算编制", "预算录入"));
+            Tool(form, "保存");
+            form.Close();
+            Assert.Equal(new[] { "新增" }, Column("select b.name from t_caaccright r, t_caaccfunc f, t_caoperright o, t_pubtoolbutton b " +
+                "where f.accrightid = r.accrightid and o.acfuncid = f.acfuncid and b.buttonid = o.buttonid and r.userid = ?", user.UserID));
         }
 
         [Fact]
