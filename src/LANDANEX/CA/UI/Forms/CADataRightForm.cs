@@ -474,8 +474,10 @@ namespace LANDANEX.CA.UI.Forms
 				{
 					UserTreeNode selectNode = (UserTreeNode)treUser.SelectedNodes[0];
 					CAUser user = selectNode.User;
-                    CACopyForm copyForm = new CACopyForm(user, true);
-					copyForm.ShowDialog();
+                    using (CACopyForm copyForm = new CACopyForm(user, true))
+					{
+						copyForm.ShowDialog();
+					}
 				}
 				else
 				{

@@ -707,9 +707,11 @@ namespace LANDANEX.CA.UI.Forms
                         "请先选择用户！", "系统提示");
                     return;
                 }
-                CAACCOUNTForm cAACCOUNTForm = new CAACCOUNTForm();
-                cAACCOUNTForm.userID = UserID;
-                cAACCOUNTForm.ShowDialog();
+                using (CAACCOUNTForm cAACCOUNTForm = new CAACCOUNTForm())
+                {
+                    cAACCOUNTForm.userID = UserID;
+                    cAACCOUNTForm.ShowDialog();
+                }
             }
             catch (Exception ex)
             {

@@ -71,6 +71,8 @@ namespace LANDANEX.CA.UI.UIController
             }
             catch (Exception ex)
             {
+                this.treeCtrl.AfterCheck -= this.treeNodeAfterCheckDelegate;
+                this.treeCtrl.AfterCheck += this.treeNodeAfterCheckDelegate;
                 throw ex;
             }
         }
