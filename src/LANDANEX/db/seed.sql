@@ -91,6 +91,6 @@ INSERT INTO t_dmdatamanagerinfo VALUES (2);
 INSERT INTO remotingaddress VALUES ('110000', '上级财政', 'localhost', '8085', '0'),
   ('110100', '本级财政', 'localhost', '8086', '2'), ('000000', '公共服务', 'localhost', '8087', '3');
 
--- rule setup and copy (issue 9): a third bill menu outside the accounting app, so that a menu's rule can be copied
+-- rule setup and copy: a third bill menu outside the accounting app, so that a menu's rule can be copied
 -- to two others that the rule screen lists
 INSERT INTO t_pubmenu VALUES (15, 7, '0703', '支付审核', 4, 1, 2);

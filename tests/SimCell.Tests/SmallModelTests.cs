@@ -5,9 +5,9 @@ using Xunit;
 
 namespace SimCell.Tests
 {
-    /// <summary>The faults that broke the pathway runs (issue 3, item 4), each through a small model.</summary>
+    /// <summary>Interaction and counting rules of a pathway run, each through a small model.</summary>
     [Collection("simulator output")]
-    public class IssueFaultTests
+    public class SmallModelTests
     {
         static readonly string[] Grid = { "Grid Width=20", "Grid Height=20", "Seed=11", "-----" };
 
