@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using PABCSystem;
-using _TurnT = TurnGame.Turn;
-using _var = TurnGame.Game;
+using TurnGame;
 
 namespace TurnGame {
 	/// <summary>
@@ -43,19 +42,19 @@ namespace TurnGame {
 		/// <summary>
 		/// Variable NeighborDown
 		/// </summary>
-		internal _TurnT NeighborDown;
+		internal Turn NeighborDown;
 		/// <summary>
 		/// Variable NeighborUp
 		/// </summary>
-		internal _TurnT NeighborUp;
+		internal Turn NeighborUp;
 		/// <summary>
 		/// Variable NeighborRight
 		/// </summary>
-		internal _TurnT NeighborRight;
+		internal Turn NeighborRight;
 		/// <summary>
 		/// Variable NeighborLeft
 		/// </summary>
-		internal _TurnT NeighborLeft;
+		internal Turn NeighborLeft;
 		
 		/// <summary>
 		/// Sub Initialize
@@ -83,11 +82,11 @@ namespace TurnGame {
 		/// <summary>
 		/// Variable Turns
 		/// </summary>
-		public static _TurnT[] Turns;
+		public static Turn[] Turns;
 		/// <summary>
 		/// Variable PTurn
 		/// </summary>
-		public static _TurnT PTurn;
+		public static Turn PTurn;
 		/// <summary>
 		/// Variable Steps
 		/// </summary>
@@ -164,7 +163,7 @@ namespace TurnGame {
 		static Game() {
 			UseConsole = System.Reflection.Assembly.GetExecutingAssembly().GetType("__RedirectIOMode.__RedirectIOMode")==null;
 			if (Map==null) Map = new Board();
-			var __const1 = new _TurnT[] {new _TurnT()};
+			var __const1 = new Turn[] {new Turn()};
 			Turns = __const1;
 			Steps = 0;
 		}
@@ -224,14 +223,14 @@ namespace CAv3_implementation______ {
 		/// Sub RunGame
 		/// </summary>
 		public static void RunGame() {
-			_var.Turns[0].X = 3;
-			_var.Turns[0].Y = 3;
-			_var.Turns[0].Down = PABCSystem.PABCSystem.Random(3)==0;
-			_var.Turns[0].Left = PABCSystem.PABCSystem.Random(3)-(_var.Turns[0].Down?0:1)<=0;
-			_var.Turns[0].Rigth = PABCSystem.PABCSystem.Random(3)-(_var.Turns[0].Down?0:1)-(_var.Turns[0].Left?0:1)<=0;
-			_var.Turns[0].Up = PABCSystem.PABCSystem.Random(3)-(_var.Turns[0].Down?0:1)-(_var.Turns[0].Left?0:1)-(_var.Turns[0].Rigth?0:1)<=0;
-			_var.Turns[0].PlayerIn = true;
-			_var.PTurn = _var.Turns[0];
+			Game.Turns[0].X = 3;
+			Game.Turns[0].Y = 3;
+			Game.Turns[0].Down = PABCSystem.PABCSystem.Random(3)==0;
+			Game.Turns[0].Left = PABCSystem.PABCSystem.Random(3)-(Game.Turns[0].Down?0:1)<=0;
+			Game.Turns[0].Rigth = PABCSystem.PABCSystem.Random(3)-(Game.Turns[0].Down?0:1)-(Game.Turns[0].Left?0:1)<=0;
+			Game.Turns[0].Up = PABCSystem.PABCSystem.Random(3)-(Game.Turns[0].Down?0:1)-(Game.Turns[0].Left?0:1)-(Game.Turns[0].Rigth?0:1)<=0;
+			Game.Turns[0].PlayerIn = true;
+			Game.PTurn = Game.Turns[0];
 			byte i2_1;
 			byte _stop_1 = 5;
 			for (i2_1 = (byte)1; i2_1 <= _stop_1; i2_1 = (byte)(i2_1+(byte)1))
@@ -239,9 +238,9 @@ namespace CAv3_implementation______ {
 				byte j2_1;
 				byte _stop_11 = 5;
 				for (j2_1 = (byte)1; j2_1 <= _stop_11; j2_1 = (byte)(j2_1+(byte)1))
-					_var.Map.NullBasedArray[i2_1-1].NullBasedArray[j2_1-1] = (byte)(_var.IsOpen(i2_1, j2_1) ? 1 : 0);
+					Game.Map.NullBasedArray[i2_1-1].NullBasedArray[j2_1-1] = (byte)(Game.IsOpen(i2_1, j2_1) ? 1 : 0);
 			}
-			_var.Draw();
+			Game.Draw();
 			sbyte dx;
 			sbyte dy;
 			BoardSnapshot M = null;
@@ -249,60 +248,60 @@ namespace CAv3_implementation______ {
 			{
 				dx = 0;
 				dy = 0;
-				if (_var.GetKeyState(37)/128==1)
+				if (Game.GetKeyState(37)/128==1)
 					dx=(sbyte)(dx-1);
-				if (_var.GetKeyState(38)/128==1)
+				if (Game.GetKeyState(38)/128==1)
 					dy=(sbyte)(dy-1);
-				if (_var.GetKeyState(39)/128==1)
+				if (Game.GetKeyState(39)/128==1)
 					dx=(sbyte)(dx+1);
-				if (_var.GetKeyState(40)/128==1)
+				if (Game.GetKeyState(40)/128==1)
 					dy=(sbyte)(dy+1);
-				if (((dx!=0) || (dy!=0)) && (_var.Map.NullBasedArray[3+dx-1].NullBasedArray[3+dy-1]>0))
+				if (((dx!=0) || (dy!=0)) && (Game.Map.NullBasedArray[3+dx-1].NullBasedArray[3+dy-1]>0))
 				{
 					int _endindex_0;
 					_endindex_0 = 0;
-					if (_endindex_0 <= (_var.Turns.Length-1))
-					for (int i=(_var.Turns.Length-1); i>=_endindex_0; i--)
+					if (_endindex_0 <= (Game.Turns.Length-1))
+					for (int i=(Game.Turns.Length-1); i>=_endindex_0; i--)
 					{
-						if ((PABCSystem.PABCSystem.Abs(_var.Turns[i].X-3)>3) || (PABCSystem.PABCSystem.Abs(_var.Turns[i].Y-3)>3))
+						if ((PABCSystem.PABCSystem.Abs(Game.Turns[i].X-3)>3) || (PABCSystem.PABCSystem.Abs(Game.Turns[i].Y-3)>3))
 						{
-							if (_var.Turns[i].NeighborDown!=null)
-								_var.Turns[i].NeighborDown.NeighborUp = null;
-							if (_var.Turns[i].NeighborUp!=null)
-								_var.Turns[i].NeighborUp.NeighborDown = null;
-							if (_var.Turns[i].NeighborRight!=null)
-								_var.Turns[i].NeighborRight.NeighborLeft = null;
-							if (_var.Turns[i].NeighborLeft!=null)
-								_var.Turns[i].NeighborLeft.NeighborRight = null;
-							_var.Turns[i] = _var.Turns[_var.Turns.Length-1];
-							System.Array.Resize(ref _var.Turns, _var.Turns.Length-1);
+							if (Game.Turns[i].NeighborDown!=null)
+								Game.Turns[i].NeighborDown.NeighborUp = null;
+							if (Game.Turns[i].NeighborUp!=null)
+								Game.Turns[i].NeighborUp.NeighborDown = null;
+							if (Game.Turns[i].NeighborRight!=null)
+								Game.Turns[i].NeighborRight.NeighborLeft = null;
+							if (Game.Turns[i].NeighborLeft!=null)
+								Game.Turns[i].NeighborLeft.NeighborRight = null;
+							Game.Turns[i] = Game.Turns[Game.Turns.Length-1];
+							System.Array.Resize(ref Game.Turns, Game.Turns.Length-1);
 						}
 					}
 					if (dx>0)
 					{
 						int _endindex_1;
-						_endindex_1 = (_var.Turns.Length-1);
+						_endindex_1 = (Game.Turns.Length-1);
 						int _beginindex_0;
 						_beginindex_0 = 0;
 						if (_beginindex_0 <= _endindex_1)
 						for (int i=_beginindex_0; i<=_endindex_1; i++)
 						{
-							if (_var.Turns[i].Rigth)
-							if (_var.Turns[i].X==3)
+							if (Game.Turns[i].Rigth)
+							if (Game.Turns[i].X==3)
 							if (PABCSystem.PABCSystem.Random(3)>0)
 							{
-								var _temp0 = new _TurnT();
+								var _temp0 = new Turn();
 								_temp0.X = 7;
-								_temp0.Y = _var.Turns[i].Y;
+								_temp0.Y = Game.Turns[i].Y;
 								_temp0.Left = true;
 								_temp0.Rigth = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)<=0;
 								_temp0.Down = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)-(_temp0.Rigth?0:1)<=0;
 								_temp0.Up = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)-(_temp0.Rigth?0:1)-(_temp0.Down?0:1)<=0;
 								_temp0.PlayerIn = false;
-								_temp0.NeighborLeft = _var.Turns[i];
-								_var.Turns[i].NeighborRight = _temp0;
-								var __const0 = new _TurnT[] {_temp0};
-								_var.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(_var.Turns, __const0);
+								_temp0.NeighborLeft = Game.Turns[i];
+								Game.Turns[i].NeighborRight = _temp0;
+								var __const0 = new Turn[] {_temp0};
+								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, __const0);
 							}
 							else
 							{
@@ -315,28 +314,28 @@ namespace CAv3_implementation______ {
 					else if (dx<0)
 					{
 						int _beginindex_1;
-						_beginindex_1 = (_var.Turns.Length-1);
+						_beginindex_1 = (Game.Turns.Length-1);
 						int _endindex_01;
 						_endindex_01 = 0;
 						if (_endindex_01 <= _beginindex_1)
 						for (int i=_endindex_01; i<=_beginindex_1; i++)
 						{
-							if (_var.Turns[i].Left)
-							if (_var.Turns[i].X==3)
+							if (Game.Turns[i].Left)
+							if (Game.Turns[i].X==3)
 							if (PABCSystem.PABCSystem.Random(3)>0)
 							{
-								var _temp1 = new _TurnT();
+								var _temp1 = new Turn();
 								_temp1.X = -1;
-								_temp1.Y = _var.Turns[i].Y;
+								_temp1.Y = Game.Turns[i].Y;
 								_temp1.Rigth = true;
 								_temp1.Down = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)<=0;
 								_temp1.Left = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)-(_temp1.Down?0:1)<=0;
 								_temp1.Up = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)-(_temp1.Down?0:1)-(_temp1.Left?0:1)<=0;
 								_temp1.PlayerIn = false;
-								_temp1.NeighborRight = _var.Turns[i];
-								_var.Turns[i].NeighborLeft = _temp1;
-								var __const1 = new _TurnT[] {_temp1};
-								_var.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(_var.Turns, __const1);
+								_temp1.NeighborRight = Game.Turns[i];
+								Game.Turns[i].NeighborLeft = _temp1;
+								var __const1 = new Turn[] {_temp1};
+								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, __const1);
 							}
 							else
 							{
@@ -349,28 +348,28 @@ namespace CAv3_implementation______ {
 					if (dy>0)
 					{
 						int _beginindex_2;
-						_beginindex_2 = (_var.Turns.Length-1);
+						_beginindex_2 = (Game.Turns.Length-1);
 						int _endindex_02;
 						_endindex_02 = 0;
 						if (_endindex_02 <= _beginindex_2)
 						for (int i=_endindex_02; i<=_beginindex_2; i++)
 						{
-							if (_var.Turns[i].Down)
-							if (_var.Turns[i].Y==3)
+							if (Game.Turns[i].Down)
+							if (Game.Turns[i].Y==3)
 							if (PABCSystem.PABCSystem.Random(3)>0)
 							{
-								var _temp2 = new _TurnT();
-								_temp2.X = _var.Turns[i].X;
+								var _temp2 = new Turn();
+								_temp2.X = Game.Turns[i].X;
 								_temp2.Y = 7;
 								_temp2.Up = true;
 								_temp2.Left = PABCSystem.PABCSystem.Random(2)-(_temp2.Up?0:1)<=0;
 								_temp2.Rigth = PABCSystem.PABCSystem.Random(2)-(_temp2.Up?0:1)-(_temp2.Left?0:1)<=0;
 								_temp2.Down = PABCSystem.PABCSystem.Random(2)-(_temp2.Up?0:1)-(_temp2.Left?0:1)-(_temp2.Rigth?0:1)<=0;
 								_temp2.PlayerIn = false;
-								_temp2.NeighborUp = _var.Turns[i];
-								_var.Turns[i].NeighborDown = _temp2;
-								var __const2 = new _TurnT[] {_temp2};
-								_var.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(_var.Turns, __const2);
+								_temp2.NeighborUp = Game.Turns[i];
+								Game.Turns[i].NeighborDown = _temp2;
+								var __const2 = new Turn[] {_temp2};
+								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, __const2);
 							}
 							else
 							{
@@ -383,28 +382,28 @@ namespace CAv3_implementation______ {
 					else if (dy<0)
 					{
 						int _beginindex_3;
-						_beginindex_3 = (_var.Turns.Length-1);
+						_beginindex_3 = (Game.Turns.Length-1);
 						int _endindex_03;
 						_endindex_03 = 0;
 						if (_endindex_03 <= _beginindex_3)
 						for (int i=_endindex_03; i<=_beginindex_3; i++)
 						{
-							if (_var.Turns[i].Up)
-							if (_var.Turns[i].Y==3)
+							if (Game.Turns[i].Up)
+							if (Game.Turns[i].Y==3)
 							if (PABCSystem.PABCSystem.Random(3)>0)
 							{
-								var _temp3 = new _TurnT();
-								_temp3.X = _var.Turns[i].X;
+								var _temp3 = new Turn();
+								_temp3.X = Game.Turns[i].X;
 								_temp3.Y = -1;
 								_temp3.Down = true;
 								_temp3.Left = PABCSystem.PABCSystem.Random(2)-(_temp3.Down?0:1)<=0;
 								_temp3.Rigth = PABCSystem.PABCSystem.Random(2)-(_temp3.Down?0:1)-(_temp3.Left?0:1)<=0;
 								_temp3.Up = PABCSystem.PABCSystem.Random(2)-(_temp3.Down?0:1)-(_temp3.Left?0:1)-(_temp3.Rigth?0:1)<=0;
 								_temp3.PlayerIn = false;
-								_temp3.NeighborDown = _var.Turns[i];
-								_var.Turns[i].NeighborUp = _temp3;
-								var __const3 = new _TurnT[] {_temp3};
-								_var.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(_var.Turns, __const3);
+								_temp3.NeighborDown = Game.Turns[i];
+								Game.Turns[i].NeighborUp = _temp3;
+								var __const3 = new Turn[] {_temp3};
+								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, __const3);
 							}
 							else
 							{
@@ -415,14 +414,14 @@ namespace CAv3_implementation______ {
 						}
 					}
 					int _beginindex_4;
-					_beginindex_4 = (_var.Turns.Length-1);
+					_beginindex_4 = (Game.Turns.Length-1);
 					int _endindex_04;
 					_endindex_04 = 0;
 					if (_endindex_04 <= _beginindex_4)
 					for (int i=_endindex_04; i<=_beginindex_4; i++)
 					{
-						_var.Turns[i].X = _var.Turns[i].X-dx;
-						_var.Turns[i].Y = _var.Turns[i].Y-dy;
+						Game.Turns[i].X = Game.Turns[i].X-dx;
+						Game.Turns[i].Y = Game.Turns[i].Y-dy;
 					}
 					if (M == null) M = new BoardSnapshot();
 					byte i3_2;
@@ -435,7 +434,7 @@ namespace CAv3_implementation______ {
 						{
 							try
 							{
-								M[i3_2].NullBasedArray[j3_2-1] = _var.Map[i3_2+dx].NullBasedArray[j3_2+dy-1];
+								M[i3_2].NullBasedArray[j3_2-1] = Game.Map[i3_2+dx].NullBasedArray[j3_2+dy-1];
 							}
 							catch (System.Exception) {};
 						}
@@ -445,28 +444,28 @@ namespace CAv3_implementation______ {
 						byte i4_2;
 						byte _stop_4 = 5;
 						for (i4_2 = (byte)1; i4_2 <= _stop_4; i4_2 = (byte)(i4_2+(byte)1))
-							M[1].NullBasedArray[i4_2-1] = (byte)(_var.IsOpen(1, i4_2) ? 1 : 0);
+							M[1].NullBasedArray[i4_2-1] = (byte)(Game.IsOpen(1, i4_2) ? 1 : 0);
 					}
 					else if (dx>0)
 					{
 						byte i4_3;
 						byte _stop_41 = 5;
 						for (i4_3 = (byte)1; i4_3 <= _stop_41; i4_3 = (byte)(i4_3+(byte)1))
-							M[5].NullBasedArray[i4_3-1] = (byte)(_var.IsOpen(5, i4_3) ? 1 : 0);
+							M[5].NullBasedArray[i4_3-1] = (byte)(Game.IsOpen(5, i4_3) ? 1 : 0);
 					}
 					if (dy<0)
 					{
 						byte i4_4;
 						byte _stop_5 = 5;
 						for (i4_4 = (byte)1; i4_4 <= _stop_5; i4_4 = (byte)(i4_4+(byte)1))
-							M[i4_4].NullBasedArray[0] = (byte)(_var.IsOpen(i4_4, 1) ? 1 : 0);
+							M[i4_4].NullBasedArray[0] = (byte)(Game.IsOpen(i4_4, 1) ? 1 : 0);
 					}
 					else if (dy>0)
 					{
 						byte i4_5;
 						byte _stop_51 = 5;
 						for (i4_5 = (byte)1; i4_5 <= _stop_51; i4_5 = (byte)(i4_5+(byte)1))
-							M[i4_5].NullBasedArray[4] = (byte)(_var.IsOpen(i4_5, 5) ? 1 : 0);
+							M[i4_5].NullBasedArray[4] = (byte)(Game.IsOpen(i4_5, 5) ? 1 : 0);
 					}
 					byte i5_1;
 					byte _stop_52 = 5;
@@ -475,10 +474,10 @@ namespace CAv3_implementation______ {
 						byte j5_1;
 						byte _stop_6 = 5;
 						for (j5_1 = (byte)1; j5_1 <= _stop_6; j5_1 = (byte)(j5_1+(byte)1))
-							_var.Map[i5_1].NullBasedArray[j5_1-1] = M[i5_1].NullBasedArray[j5_1-1];
+							Game.Map[i5_1].NullBasedArray[j5_1-1] = M[i5_1].NullBasedArray[j5_1-1];
 					}
-					_var.Steps++;
-					_var.Draw();
+					Game.Steps++;
+					Game.Draw();
 					PABCSystem.PABCSystem.Sleep(PABCSystem.PABCSystem.Round(100.00*PABCSystem.PABCSystem.Sqrt(PABCSystem.PABCSystem.Sqr(dx)+PABCSystem.PABCSystem.Sqr(dy))));
 				}
 			}
