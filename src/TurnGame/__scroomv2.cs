@@ -163,8 +163,7 @@ namespace TurnGame {
 		static Game() {
 			UseConsole = System.Reflection.Assembly.GetExecutingAssembly().GetType("__RedirectIOMode.__RedirectIOMode")==null;
 			if (Map==null) Map = new Board();
-			var __const1 = new Turn[] {new Turn()};
-			Turns = __const1;
+			Turns = new Turn[] {new Turn()};
 			Steps = 0;
 		}
 	}
@@ -290,18 +289,17 @@ namespace CAv3_implementation______ {
 							if (Game.Turns[i].X==3)
 							if (PABCSystem.PABCSystem.Random(3)>0)
 							{
-								var _temp0 = new Turn();
-								_temp0.X = 7;
-								_temp0.Y = Game.Turns[i].Y;
-								_temp0.Left = true;
-								_temp0.Rigth = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)<=0;
-								_temp0.Down = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)-(_temp0.Rigth?0:1)<=0;
-								_temp0.Up = PABCSystem.PABCSystem.Random(2)-(_temp0.Left?0:1)-(_temp0.Rigth?0:1)-(_temp0.Down?0:1)<=0;
-								_temp0.PlayerIn = false;
-								_temp0.NeighborLeft = Game.Turns[i];
-								Game.Turns[i].NeighborRight = _temp0;
-								var __const0 = new Turn[] {_temp0};
-								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, __const0);
+								var newTurn = new Turn();
+								newTurn.X = 7;
+								newTurn.Y = Game.Turns[i].Y;
+								newTurn.Left = true;
+								newTurn.Rigth = PABCSystem.PABCSystem.Random(2)-(newTurn.Left?0:1)<=0;
+								newTurn.Down = PABCSystem.PABCSystem.Random(2)-(newTurn.Left?0:1)-(newTurn.Rigth?0:1)<=0;
+								newTurn.Up = PABCSystem.PABCSystem.Random(2)-(newTurn.Left?0:1)-(newTurn.Rigth?0:1)-(newTurn.Down?0:1)<=0;
+								newTurn.PlayerIn = false;
+								newTurn.NeighborLeft = Game.Turns[i];
+								Game.Turns[i].NeighborRight = newTurn;
+								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, new Turn[] {newTurn});
 							}
 							else
 							{
@@ -324,18 +322,17 @@ namespace CAv3_implementation______ {
 							if (Game.Turns[i].X==3)
 							if (PABCSystem.PABCSystem.Random(3)>0)
 							{
-								var _temp1 = new Turn();
-								_temp1.X = -1;
-								_temp1.Y = Game.Turns[i].Y;
-								_temp1.Rigth = true;
-								_temp1.Down = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)<=0;
-								_temp1.Left = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)-(_temp1.Down?0:1)<=0;
-								_temp1.Up = PABCSystem.PABCSystem.Random(2)-(_temp1.Rigth?0:1)-(_temp1.Down?0:1)-(_temp1.Left?0:1)<=0;
-								_temp1.PlayerIn = false;
-								_temp1.NeighborRight = Game.Turns[i];
-								Game.Turns[i].NeighborLeft = _temp1;
-								var __const1 = new Turn[] {_temp1};
-								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, __const1);
+								var newTurn = new Turn();
+								newTurn.X = -1;
+								newTurn.Y = Game.Turns[i].Y;
+								newTurn.Rigth = true;
+								newTurn.Down = PABCSystem.PABCSystem.Random(2)-(newTurn.Rigth?0:1)<=0;
+								newTurn.Left = PABCSystem.PABCSystem.Random(2)-(newTurn.Rigth?0:1)-(newTurn.Down?0:1)<=0;
+								newTurn.Up = PABCSystem.PABCSystem.Random(2)-(newTurn.Rigth?0:1)-(newTurn.Down?0:1)-(newTurn.Left?0:1)<=0;
+								newTurn.PlayerIn = false;
+								newTurn.NeighborRight = Game.Turns[i];
+								Game.Turns[i].NeighborLeft = newTurn;
+								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, new Turn[] {newTurn});
 							}
 							else
 							{
@@ -358,18 +355,17 @@ namespace CAv3_implementation______ {
 							if (Game.Turns[i].Y==3)
 							if (PABCSystem.PABCSystem.Random(3)>0)
 							{
-								var _temp2 = new Turn();
-								_temp2.X = Game.Turns[i].X;
-								_temp2.Y = 7;
-								_temp2.Up = true;
-								_temp2.Left = PABCSystem.PABCSystem.Random(2)-(_temp2.Up?0:1)<=0;
-								_temp2.Rigth = PABCSystem.PABCSystem.Random(2)-(_temp2.Up?0:1)-(_temp2.Left?0:1)<=0;
-								_temp2.Down = PABCSystem.PABCSystem.Random(2)-(_temp2.Up?0:1)-(_temp2.Left?0:1)-(_temp2.Rigth?0:1)<=0;
-								_temp2.PlayerIn = false;
-								_temp2.NeighborUp = Game.Turns[i];
-								Game.Turns[i].NeighborDown = _temp2;
-								var __const2 = new Turn[] {_temp2};
-								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, __const2);
+								var newTurn = new Turn();
+								newTurn.X = Game.Turns[i].X;
+								newTurn.Y = 7;
+								newTurn.Up = true;
+								newTurn.Left = PABCSystem.PABCSystem.Random(2)-(newTurn.Up?0:1)<=0;
+								newTurn.Rigth = PABCSystem.PABCSystem.Random(2)-(newTurn.Up?0:1)-(newTurn.Left?0:1)<=0;
+								newTurn.Down = PABCSystem.PABCSystem.Random(2)-(newTurn.Up?0:1)-(newTurn.Left?0:1)-(newTurn.Rigth?0:1)<=0;
+								newTurn.PlayerIn = false;
+								newTurn.NeighborUp = Game.Turns[i];
+								Game.Turns[i].NeighborDown = newTurn;
+								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, new Turn[] {newTurn});
 							}
 							else
 							{
@@ -392,18 +388,17 @@ namespace CAv3_implementation______ {
 							if (Game.Turns[i].Y==3)
 							if (PABCSystem.PABCSystem.Random(3)>0)
 							{
-								var _temp3 = new Turn();
-								_temp3.X = Game.Turns[i].X;
-								_temp3.Y = -1;
-								_temp3.Down = true;
-								_temp3.Left = PABCSystem.PABCSystem.Random(2)-(_temp3.Down?0:1)<=0;
-								_temp3.Rigth = PABCSystem.PABCSystem.Random(2)-(_temp3.Down?0:1)-(_temp3.Left?0:1)<=0;
-								_temp3.Up = PABCSystem.PABCSystem.Random(2)-(_temp3.Down?0:1)-(_temp3.Left?0:1)-(_temp3.Rigth?0:1)<=0;
-								_temp3.PlayerIn = false;
-								_temp3.NeighborDown = Game.Turns[i];
-								Game.Turns[i].NeighborUp = _temp3;
-								var __const3 = new Turn[] {_temp3};
-								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, __const3);
+								var newTurn = new Turn();
+								newTurn.X = Game.Turns[i].X;
+								newTurn.Y = -1;
+								newTurn.Down = true;
+								newTurn.Left = PABCSystem.PABCSystem.Random(2)-(newTurn.Down?0:1)<=0;
+								newTurn.Rigth = PABCSystem.PABCSystem.Random(2)-(newTurn.Down?0:1)-(newTurn.Left?0:1)<=0;
+								newTurn.Up = PABCSystem.PABCSystem.Random(2)-(newTurn.Down?0:1)-(newTurn.Left?0:1)-(newTurn.Rigth?0:1)<=0;
+								newTurn.PlayerIn = false;
+								newTurn.NeighborDown = Game.Turns[i];
+								Game.Turns[i].NeighborUp = newTurn;
+								Game.Turns = PABCSystem_implementation______.PABCSystem_implementation______.at(Game.Turns, new Turn[] {newTurn});
 							}
 							else
 							{
