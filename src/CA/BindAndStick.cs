@@ -286,7 +286,7 @@ namespace ca
         /// <param name="probability">The probability of binding.</param>
         /// <param name="affinity">The likelihood of binding compared to other molecules.</param>
         public BindAndStick(Protein protein, MembraneRegion membraneRegion, int type, double probability, double affinity)
-            : this(protein, (Molecule)membraneRegion, null, type, probability, affinity) { }
+            : this(protein, membraneRegion, null, type, probability, affinity) { }
         /// <summary>
         /// For an Bind and Stick interaction of type Split. In this interaction there is a molecule and a protein
         /// that will interact with each other. Where the result will be the split of the protein. 

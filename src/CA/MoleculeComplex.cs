@@ -98,7 +98,7 @@ namespace ca {
 			// a copy of the original is returned
 			// otherwise, there would be multiple references to the 
 			// same protein.
-			return ((Molecule) secondSubunit.carbonCopy());
+			return secondSubunit.carbonCopy();
 		}
 		/// <summary> A "setter" for the second subunit of the complex.
 		/// </summary>

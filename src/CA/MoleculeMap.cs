@@ -57,7 +57,7 @@ namespace ca
             Molecule removeVal;
             TryGetValue(key, out removeVal);
             base.Remove(key);
-            return (Molecule)removeVal;
+            return removeVal;
         }
     }
 

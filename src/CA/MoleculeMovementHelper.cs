@@ -27,7 +27,7 @@ namespace ca
         {
             int X = currentPos.X;
             int Y = currentPos.Y;
-            CellFraction cellFrac = (CellFraction)cell.getCellFraction(X, Y);
+            CellFraction cellFrac = cell.getCellFraction(X, Y);
             if (!cellFrac.contains(sm))
             {
                 System.String err = "Small Molecule " + sm.getName() + " (" + sm.ID + ") not found at (" + X + "," + Y + ")";
@@ -39,7 +39,7 @@ namespace ca
                 int newX = newPos.X;
                 int newY = newPos.Y;
 
-                CellFraction cellFrac2 = (CellFraction)cell.getCellFraction(newX, newY);
+                CellFraction cellFrac2 = cell.getCellFraction(newX, newY);
                 if ((!newPos.Equals(currentPos) && !cellFrac2.hasMembraneRegion()) && cellFrac2.NumSmallMolecules != 100.0)
                 //consider the account for 100 molecules - space restriction
                 {
@@ -67,7 +67,7 @@ namespace ca
             }
             else
             {
-                CellFraction membranePositionCellFraction = (CellFraction)cell.getCellFraction(membranePosition.X, membranePosition.Y);
+                CellFraction membranePositionCellFraction = cell.getCellFraction(membranePosition.X, membranePosition.Y);
                 MembraneRegion mp = membranePositionCellFraction.MembraneRegion;
 
                 Boundary membraneBoundary = cell.getMembraneBoundary();
@@ -115,7 +115,7 @@ namespace ca
                         break;
                 }
 
-                CellFraction targetCellFraction = (CellFraction)cell.getCellFraction(ref target);
+                CellFraction targetCellFraction = cell.getCellFraction(ref target);
 
                 if ((m.Type == MoleculeType.Protein) && (targetCellFraction.hasMacromolecule()))
                 {

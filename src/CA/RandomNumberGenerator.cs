@@ -15,7 +15,7 @@ namespace ca
 		public double NextDouble()
 		{
 			seed = (seed * a + c) % m;
-			return (double) seed / (double) m;
+			return seed / (double) m;
 		}
 		
 		public int Next(int max)

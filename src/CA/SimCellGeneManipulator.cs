@@ -65,7 +65,7 @@ namespace ca
 					{
 						x = pos.X; 
 						y = pos.Y;
-						cf = (CellFraction)cell.getCellFraction(x, y);
+						cf = cell.getCellFraction(x, y);
 						dr = (Gene)cf.DNARegion;
 						
 						// if the protein bound to this gene
@@ -105,7 +105,7 @@ namespace ca
 			
 			while (boundaryIterator.MoveNext())
 			{
-				boundary = (Boundary)boundaryIterator.Current.Value;
+				boundary = boundaryIterator.Current.Value;
 				System.Collections.Generic.Dictionary<DNA, System.Drawing.Point>.Enumerator iter = cell.getDNAStrands();
 				while (iter.MoveNext())
 				{

@@ -35,7 +35,7 @@ namespace ca
             {
                 regionX = point.X;
                 regionY = point.Y;
-                cellFraction = (CellFraction)cell.getCellFraction(regionX, regionY);
+                cellFraction = cell.getCellFraction(regionX, regionY);
                 mRegion = cellFraction.MembraneRegion;
 
                 if (!mRegion.hasBoundProtein())
@@ -52,7 +52,7 @@ namespace ca
                         {
                             // Check if this cell fraction has a membrane protein.
                             // If yes, then bind protein to region.
-                            adjFrac = (CellFraction)cell.getCellFraction(x, y);
+                            adjFrac = cell.getCellFraction(x, y);
                             if (adjFrac.hasProtein())
                             {
                                 membraneProtein = adjFrac.Protein;
@@ -97,7 +97,7 @@ namespace ca
             {
                 proteinX = point.X;
                 proteinY = point.Y;
-                cellFraction = (CellFraction)cell.getCellFraction(proteinX, proteinY);
+                cellFraction = cell.getCellFraction(proteinX, proteinY);
                 if (cellFraction.hasProtein())
                 {
                     protein = cellFraction.Protein;
@@ -153,7 +153,7 @@ namespace ca
             {
                 smallMoleculeX = point.X;
                 smallMoleculeY = point.Y;
-                cellFraction = (CellFraction)cell.getCellFraction(smallMoleculeX, smallMoleculeY);
+                cellFraction = cell.getCellFraction(smallMoleculeX, smallMoleculeY);
 
                 mVector = cellFraction.SmallMolecules;
                 foreach (SmallMolecule smallMol in mVector)
@@ -209,7 +209,7 @@ namespace ca
             int x = moleculePos.X;
             int y = moleculePos.Y;
 
-            CellFraction cellFraction = (CellFraction)cell.getCellFraction(x, y);
+            CellFraction cellFraction = cell.getCellFraction(x, y);
             MoleculeVector mVector = cellFraction.SmallMolecules;
             foreach (Molecule molInStack in mVector)
                 // if these two molecules are different, haven't interacted yet and an interaction happens
@@ -249,7 +249,7 @@ namespace ca
             Molecule m;
             int x = moleculePos.X;
             int y = moleculePos.Y;
-            CellFraction cellFraction = (CellFraction)cell.getCellFraction(x, y);
+            CellFraction cellFraction = cell.getCellFraction(x, y);
             MoleculeVector mVector;
             SmallMolecule sm;
 
@@ -829,7 +829,7 @@ namespace ca
             {
                 regionX = point.X;
                 regionY = point.Y;
-                cellFraction = (CellFraction)cell.getCellFraction(regionX, regionY);
+                cellFraction = cell.getCellFraction(regionX, regionY);
                 mRegion = cellFraction.MembraneRegion;
 
                 if (mRegion.hasBoundProtein())
@@ -881,7 +881,7 @@ namespace ca
             int x = moleculePos.X;
             int y = moleculePos.Y;
 
-            CellFraction cellFraction = (CellFraction)cell.getCellFraction(x, y);
+            CellFraction cellFraction = cell.getCellFraction(x, y);
 
             if (moleculesThatInteracted.Contains(membraneProtein))
                 return false;
@@ -938,7 +938,7 @@ namespace ca
                 Point p = Point.Empty;
 
                 Boundary cellBoundary = cell.getMembraneBoundary();
-                MembraneRegion memReg = ((CellFraction)cell.getCellFraction(cellBoundary.MinX, cellBoundary.MinY)).MembraneRegion;
+                MembraneRegion memReg = cell.getCellFraction(cellBoundary.MinX, cellBoundary.MinY).MembraneRegion;
 
                 if (interactionMap.get(protein1, memReg) != null)
                 {

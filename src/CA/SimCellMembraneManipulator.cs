@@ -46,7 +46,7 @@ namespace ca
 						continue;
 					x = testPos.X;
 					y = testPos.Y;
-					cellFraction = (CellFraction) cell.getCellFraction(x, y);
+					cellFraction = cell.getCellFraction(x, y);
 					p = cellFraction.Protein;
 					double probabilityOfUnbinding = Global.random.NextDouble();
 					// keep unbinding a bound protein if a certain probability does not request an unbinding

@@ -480,7 +480,7 @@ namespace ca
 			Protein protein;
 			foreach (Point currentObject in array)
 			{
-				sourcePos = (Point) currentObject;
+				sourcePos = currentObject;
 				tempSourcePos = sourcePos;
 				protein = cell.getProtein(ref tempSourcePos);
 				destPos = cell.getNewPos(ref tempSourcePos, direction); 

@@ -85,8 +85,8 @@ public class SimCellSetup
             Pad_Objects p = objects["Membrane"];
 
             membrane = new Membrane(p.name,
-                (int)((double)p.width / 100 * grid_width),
-                (int)((double)p.height / 100 * grid_height));
+                (int)(p.width / 100 * grid_width),
+                (int)(p.height / 100 * grid_height));
 
             colours.put(p.name, p.obj_color);
 
@@ -379,7 +379,7 @@ public class SimCellSetup
             // Assign color
             addMoleculeToHash(protein, ref p_object.obj_color);
             if (String.CompareOrdinal(p_object.creation_option, "Exponential") == 0)
-                simulation.creationRate(p_object.name, (double)(int)p_object.lifetime, location_option, bias);
+                simulation.creationRate(p_object.name, (int)p_object.lifetime, location_option, bias);
             else
                 simulation.creationRate(p_object.name, (int)p_object.lifetime, 1, location_option, bias);
         }
@@ -394,7 +394,7 @@ public class SimCellSetup
             // Assign color
             addMoleculeToHash(molecule, ref p_object.obj_color);
             if (String.CompareOrdinal(p_object.creation_option, "Exponential") == 0)
-                simulation.creationRate(p_object.name, (double)(int)p_object.lifetime, location_option, bias);
+                simulation.creationRate(p_object.name, (int)p_object.lifetime, location_option, bias);
             else
                 simulation.creationRate(p_object.name, (int)p_object.lifetime, 1, location_option, bias);
         }
@@ -529,7 +529,7 @@ public class SimCellSetup
             }
 
             if (String.CompareOrdinal(p_object.creation_option, "Exponential") == 0)
-                simulation.creationRate(p_object.name, (double)(int)p_object.lifetime, 4, bias);
+                simulation.creationRate(p_object.name, (int)p_object.lifetime, 4, bias);
             else
                 simulation.creationRate(p_object.name, (int)p_object.lifetime, 1, 4, bias);
 
@@ -683,12 +683,12 @@ public class SimCellSetup
         else if (String.CompareOrdinal(p.Interaction_relation, "IncreaseInteraction") == 0)
         {
             rel = 888;
-            th_value = (double)p.interaction_factor / 100;
+            th_value = p.interaction_factor / 100;
         }
         else if (String.CompareOrdinal(p.Interaction_relation, "DecreaseInteraction") == 0)
         {
             rel = 999;
-            th_value = (double)p.interaction_factor / 100;
+            th_value = p.interaction_factor / 100;
         }
         else if (String.CompareOrdinal(p.Interaction_relation, "Bind") == 0)
         {

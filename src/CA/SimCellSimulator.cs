@@ -634,7 +634,7 @@ namespace ca
                     }
 
                     // Print  the iteration   
-                    out_molvstime.Write(((int)(this.currentIteration / statInterval)).ToString());
+                    out_molvstime.Write((this.currentIteration / statInterval).ToString());
 
                     if (DEBUG)
                     {

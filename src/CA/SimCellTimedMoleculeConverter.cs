@@ -110,11 +110,11 @@ namespace ca
 
                     if (decr_duration <= 0)
                     {
-                        originalMol = (Molecule)hashID[l_key];
+                        originalMol = hashID[l_key];
 
                         
 
-                        reverted = (Molecule)revertMap[originalMol.getName()];
+                        reverted = revertMap[originalMol.getName()];
                         if (originalMol is Protein)
                         {
                             moleculesToConvert[l_key] = reverted;

@@ -58,7 +58,7 @@ namespace ca
 		{
 			get
 			{
-				return (Molecule) reactant.carbonCopy();
+				return reactant.carbonCopy();
 			}
 			
 		}

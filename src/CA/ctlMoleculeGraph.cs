@@ -151,7 +151,7 @@ namespace ca
 
 			try
 			{
-				buffer_reader = new System.IO.StreamReader((System.IO.Stream) new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read));
+				buffer_reader = new System.IO.StreamReader(new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read));
 
 				bool isLast = true;
 				bool first = true;

@@ -25,7 +25,7 @@ namespace ca
 		private System.Windows.Forms.Button cmdSetup;
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && (object) (components) != null)
+			if (disposing && components != null)
 				components.Dispose();
 			base.Dispose(disposing);
 		}
