@@ -472,7 +472,7 @@ namespace CA
 
             // Empty strings are passed as they are; what an empty criterion matches is decided by
             // the service.
-            outInfo = (EIInfo)EITuxedo.CallService("cahy01_inq", inInfo);
+            outInfo = EITuxedo.CallService("cahy01_inq", inInfo);
 
             // A nonzero flag is treated as failure: the service message is shown and the grid is
             // cut back to its header row, so rows from an earlier search do not remain.
@@ -610,7 +610,7 @@ namespace CA
             inInfo.SetColVal(1, 1, 5, Flag);
             inInfo.SetColVal(1, 1, 6, iFlag);
 
-            outInfo = (EIInfo)EITuxedo.CallService("cahy01_ins", inInfo);
+            outInfo = EITuxedo.CallService("cahy01_ins", inInfo);
 
             if (outInfo.sys_info.flag != 0)
             {
@@ -677,7 +677,7 @@ namespace CA
             inInfo.SetColVal(1, 1, 6, Flag);
             inInfo.SetColVal(1, 1, 7, efComboBox2.Text.Trim());
 
-            outInfo = (EIInfo)EITuxedo.CallService("cahy01_upd", inInfo);
+            outInfo = EITuxedo.CallService("cahy01_upd", inInfo);
 
             if (outInfo.sys_info.flag != 0)
             {
@@ -704,7 +704,7 @@ namespace CA
             inInfo.SetColVal(1, 1, 1, efGrid[efGrid.Row, "cbhy_code"].ToString());
             inInfo.SetColVal(1, 1, 2, efGrid[efGrid.Row, "version_no"].ToString());
 
-            outInfo = (EIInfo)EITuxedo.CallService("cahy01_del", inInfo);
+            outInfo = EITuxedo.CallService("cahy01_del", inInfo);
 
             if (outInfo.sys_info.flag != 0)
             {

@@ -727,10 +727,10 @@ public class FormCAHY03 : EFForm
         CUST_MAT_NO_DICT.Add("R1", "1#RH炉");
         CUST_MAT_NO_DICT.Add("R2", "2#RH炉");
 
-        this.efGrid1.Cols["CREW_ID"].DataMap = (System.Collections.IDictionary)CREW_ID_DICT;
-        this.efGrid1.Cols["SHIFT_ID"].DataMap = (System.Collections.IDictionary)SHIFT_ID_DICT;
-        this.efGrid1.Cols["WHOLE_BACKLOG_CODE"].DataMap = (System.Collections.IDictionary)WHOLE_BACKLOG_CODE_DICT;
-        this.efGrid1.Cols["CUST_MAT_NO"].DataMap = (System.Collections.IDictionary)CUST_MAT_NO_DICT;
+        this.efGrid1.Cols["CREW_ID"].DataMap = CREW_ID_DICT;
+        this.efGrid1.Cols["SHIFT_ID"].DataMap = SHIFT_ID_DICT;
+        this.efGrid1.Cols["WHOLE_BACKLOG_CODE"].DataMap = WHOLE_BACKLOG_CODE_DICT;
+        this.efGrid1.Cols["CUST_MAT_NO"].DataMap = CUST_MAT_NO_DICT;
 
     }
 
