@@ -250,7 +250,7 @@ namespace LANDANEX.CA.DAL.DataRight
 				OracleParameter param = new OracleParameter( "@ELEMENTCODE", OracleDbType.VarChar );
 				// A null element code is bound as DBNull. The comparison y.elementcode=? is then
 				// never true, so only rows with no rule items remain.
-				param.Value = elementCode == null ? (object)DBNull.Value : elementCode;
+				param.Value = elementCode == null ? DBNull.Value : elementCode;
 				parameter.Add( param );
 
 				dt = DBAccess.ExecuteDataTable( CommandType.Text, sql, parameter, "DataRight" );
@@ -278,7 +278,7 @@ namespace LANDANEX.CA.DAL.DataRight
 
 				DACParameters parameter = new DACParameters();
 				OracleParameter param = new OracleParameter( "@ELEMENTCODE", OracleDbType.VarChar );
-				param.Value = elementCode == null ? (object)DBNull.Value : elementCode;
+				param.Value = elementCode == null ? DBNull.Value : elementCode;
 				parameter.Add( param );
 
 				DataTable dt = DBAccess.ExecuteDataTable( CommandType.Text, sql, parameter, "" );
@@ -718,7 +718,7 @@ namespace LANDANEX.CA.DAL.DataRight
 
 				DACParameters parameter = new DACParameters();
 				OracleParameter param = new OracleParameter( "@CODE", OracleDbType.VarChar );
-				param.Value = menuCode == null ? (object)DBNull.Value : menuCode;
+				param.Value = menuCode == null ? DBNull.Value : menuCode;
 				parameter.Add( param );
 
 				DataTable dt = DBAccess.ExecuteDataTable( CommandType.Text, sql, parameter, "t_pubmenu");

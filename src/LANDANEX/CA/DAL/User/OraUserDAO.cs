@@ -705,7 +705,7 @@ namespace LANDANEX.CA.DAL.User
                 user.ManagerID = Convert.ToInt32(userRow[4]);
             user.CreateDate = userRow[5].ToString();
             if (userRow[6] != System.DBNull.Value)
-                user.OnlineNum = (decimal)Convert.ToInt32(userRow[6]);
+                user.OnlineNum = Convert.ToInt32(userRow[6]);
             user.Organ = userRow[7].ToString();
             user.OverdueDate = userRow[8].ToString();
             user.Password = DES_Decode(userRow[9].ToString());
