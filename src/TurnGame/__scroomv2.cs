@@ -124,11 +124,11 @@ namespace TurnGame {
 			string Prompt = "";
 			byte i1_5;
 			byte _stop_5 = 5;
-			for (i1_5 = (byte)1; i1_5 <= _stop_5; i1_5 = (byte)(i1_5+(byte)1))
+			for (i1_5 = 1; i1_5 <= _stop_5; i1_5 = (byte)(i1_5+1))
 			{
 				byte j1_5;
 				byte _stop_51 = 5;
-				for (j1_5 = (byte)1; j1_5 <= _stop_51; j1_5 = (byte)(j1_5+(byte)1))
+				for (j1_5 = 1; j1_5 <= _stop_51; j1_5 = (byte)(j1_5+1))
 				{
 					if ((PABCSystem.PABCSystem.Sqr(j1_5-3)+PABCSystem.PABCSystem.Sqr(i1_5-3))>PABCSystem.PABCSystem.Sqr(5.0))
 						PABCSystem.PABCSystem.aq(ref Prompt, "▒");
@@ -232,11 +232,11 @@ namespace CAv3_implementation______ {
 			Game.PTurn = Game.Turns[0];
 			byte i2_1;
 			byte _stop_1 = 5;
-			for (i2_1 = (byte)1; i2_1 <= _stop_1; i2_1 = (byte)(i2_1+(byte)1))
+			for (i2_1 = 1; i2_1 <= _stop_1; i2_1 = (byte)(i2_1+1))
 			{
 				byte j2_1;
 				byte _stop_11 = 5;
-				for (j2_1 = (byte)1; j2_1 <= _stop_11; j2_1 = (byte)(j2_1+(byte)1))
+				for (j2_1 = 1; j2_1 <= _stop_11; j2_1 = (byte)(j2_1+1))
 					Game.Map.NullBasedArray[i2_1-1].NullBasedArray[j2_1-1] = (byte)(Game.IsOpen(i2_1, j2_1) ? 1 : 0);
 			}
 			Game.Draw();
@@ -421,11 +421,11 @@ namespace CAv3_implementation______ {
 					if (M == null) M = new BoardSnapshot();
 					byte i3_2;
 					byte _stop_2 = 5;
-					for (i3_2 = (byte)1; i3_2 <= _stop_2; i3_2 = (byte)(i3_2+(byte)1))
+					for (i3_2 = 1; i3_2 <= _stop_2; i3_2 = (byte)(i3_2+1))
 					{
 						byte j3_2;
 						byte _stop_21 = 5;
-						for (j3_2 = (byte)1; j3_2 <= _stop_21; j3_2 = (byte)(j3_2+(byte)1))
+						for (j3_2 = 1; j3_2 <= _stop_21; j3_2 = (byte)(j3_2+1))
 						{
 							try
 							{
@@ -438,37 +438,37 @@ namespace CAv3_implementation______ {
 					{
 						byte i4_2;
 						byte _stop_4 = 5;
-						for (i4_2 = (byte)1; i4_2 <= _stop_4; i4_2 = (byte)(i4_2+(byte)1))
+						for (i4_2 = 1; i4_2 <= _stop_4; i4_2 = (byte)(i4_2+1))
 							M[1].NullBasedArray[i4_2-1] = (byte)(Game.IsOpen(1, i4_2) ? 1 : 0);
 					}
 					else if (dx>0)
 					{
 						byte i4_3;
 						byte _stop_41 = 5;
-						for (i4_3 = (byte)1; i4_3 <= _stop_41; i4_3 = (byte)(i4_3+(byte)1))
+						for (i4_3 = 1; i4_3 <= _stop_41; i4_3 = (byte)(i4_3+1))
 							M[5].NullBasedArray[i4_3-1] = (byte)(Game.IsOpen(5, i4_3) ? 1 : 0);
 					}
 					if (dy<0)
 					{
 						byte i4_4;
 						byte _stop_5 = 5;
-						for (i4_4 = (byte)1; i4_4 <= _stop_5; i4_4 = (byte)(i4_4+(byte)1))
+						for (i4_4 = 1; i4_4 <= _stop_5; i4_4 = (byte)(i4_4+1))
 							M[i4_4].NullBasedArray[0] = (byte)(Game.IsOpen(i4_4, 1) ? 1 : 0);
 					}
 					else if (dy>0)
 					{
 						byte i4_5;
 						byte _stop_51 = 5;
-						for (i4_5 = (byte)1; i4_5 <= _stop_51; i4_5 = (byte)(i4_5+(byte)1))
+						for (i4_5 = 1; i4_5 <= _stop_51; i4_5 = (byte)(i4_5+1))
 							M[i4_5].NullBasedArray[4] = (byte)(Game.IsOpen(i4_5, 5) ? 1 : 0);
 					}
 					byte i5_1;
 					byte _stop_52 = 5;
-					for (i5_1 = (byte)1; i5_1 <= _stop_52; i5_1 = (byte)(i5_1+(byte)1))
+					for (i5_1 = 1; i5_1 <= _stop_52; i5_1 = (byte)(i5_1+1))
 					{
 						byte j5_1;
 						byte _stop_6 = 5;
-						for (j5_1 = (byte)1; j5_1 <= _stop_6; j5_1 = (byte)(j5_1+(byte)1))
+						for (j5_1 = 1; j5_1 <= _stop_6; j5_1 = (byte)(j5_1+1))
 							Game.Map[i5_1].NullBasedArray[j5_1-1] = M[i5_1].NullBasedArray[j5_1-1];
 					}
 					Game.Steps++;

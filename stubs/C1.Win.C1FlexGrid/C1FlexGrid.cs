@@ -96,7 +96,7 @@ namespace C1.Win.C1FlexGrid
                 {
                     string[] part = entry.Split(',');
                     DataGridViewColumn c = part.Length > 3 && part[3].Trim() == "Boolean"
-                        ? (DataGridViewColumn)new DataGridViewCheckBoxColumn()
+                        ? new DataGridViewCheckBoxColumn()
                         : new DataGridViewTextBoxColumn();
                     c.Name = part[0].Trim();
                     c.HeaderText = part.Length > 1 ? part[1] : c.Name;

@@ -205,7 +205,7 @@ namespace FarPoint.Win.Spread
                     if (shown == null || shown is DataGridViewCheckBoxColumn != tick)
                     {
                         if (shown != null) grid.Columns.RemoveAt(c);
-                        shown = tick ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                        shown = tick ? new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
                         shown.SortMode = DataGridViewColumnSortMode.NotSortable;
                         grid.Columns.Insert(c, shown);
                     }
