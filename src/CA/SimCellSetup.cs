@@ -668,34 +668,34 @@ public class SimCellSetup
 
         if (String.CompareOrdinal(p.Interaction_relation, "Increase") == 0)
         {
-            rel = 666;
+            rel = BindAndStick.INCREASED_TRANSCRIPTION;
             rel_value = p.transcription_factor;
         }
         else if (String.CompareOrdinal(p.Interaction_relation, "Decrease") == 0)
         {
-            rel = 777;
+            rel = BindAndStick.DECREASED_TRANSCRIPTION;
             rel_value = p.transcription_factor * -1;
         }
         else if (String.CompareOrdinal(p.Interaction_relation, "Stop") == 0)
         {
-            rel = 555;
+            rel = BindAndStick.NEW_MOLECULE;
         }
         else if (String.CompareOrdinal(p.Interaction_relation, "IncreaseInteraction") == 0)
         {
-            rel = 888;
+            rel = BindAndStick.INCREASED_INTERACTION;
             th_value = p.interaction_factor / 100;
         }
         else if (String.CompareOrdinal(p.Interaction_relation, "DecreaseInteraction") == 0)
         {
-            rel = 999;
+            rel = BindAndStick.DECREASED_INTERACTION;
             th_value = p.interaction_factor / 100;
         }
         else if (String.CompareOrdinal(p.Interaction_relation, "Bind") == 0)
         {
-            rel = 444;
+            rel = BindAndStick.BIND;
         }
 
-        if (rel == 666 || rel == 777)
+        if (rel == BindAndStick.INCREASED_TRANSCRIPTION || rel == BindAndStick.DECREASED_TRANSCRIPTION)
         {
             if (String.CompareOrdinal(p.A.type_of_object, "Gene") == 0)
             {
@@ -714,7 +714,7 @@ public class SimCellSetup
                 interactions.put(it);
             }
         }
-        else if (rel == 888 || rel == 999)
+        else if (rel == BindAndStick.INCREASED_INTERACTION || rel == BindAndStick.DECREASED_INTERACTION)
         {
             // if A is protein
             if (String.CompareOrdinal(p.A.type_of_object, "Protein") == 0)
@@ -727,8 +727,8 @@ public class SimCellSetup
                                                             p.numBindedMolecules, p.probability, rel, th_value, p.affinity);
 
                     // Add to Protein Map only if we have Inc or Dec
-                    if (rel == 888) proteinMap.addInstance(p.A.name, p.B.name, th_value, 1);
-                    else if (rel == 999) proteinMap.addInstance(p.A.name, p.B.name, th_value, 2);
+                    if (rel == BindAndStick.INCREASED_INTERACTION) proteinMap.addInstance(p.A.name, p.B.name, th_value, 1);
+                    else if (rel == BindAndStick.DECREASED_INTERACTION) proteinMap.addInstance(p.A.name, p.B.name, th_value, 2);
                 }
                 else if (String.CompareOrdinal(p.B.type_of_object, "Molecule") == 0)
                 {
@@ -738,8 +738,8 @@ public class SimCellSetup
                                                             p.numBindedMolecules, p.probability, rel, th_value, p.affinity);
 
                     // Add to Protein Map only if we have Inc or Dec
-                    if (rel == 888) proteinMap.addInstance(p.B.name, p.A.name, th_value, 1);
-                    else if (rel == 999) proteinMap.addInstance(p.B.name, p.A.name, th_value, 2);
+                    if (rel == BindAndStick.INCREASED_INTERACTION) proteinMap.addInstance(p.B.name, p.A.name, th_value, 1);
+                    else if (rel == BindAndStick.DECREASED_INTERACTION) proteinMap.addInstance(p.B.name, p.A.name, th_value, 2);
 
                     simulation.setInitialMoleculeAmount(p.B.name, p.B.num_Molecules);
                 }
@@ -753,14 +753,14 @@ public class SimCellSetup
                                                         p.numBindedMolecules, p.probability, rel, th_value, p.affinity);
 
                 // Add to Protein Map only if we have Inc or Dec
-                if (rel == 888) proteinMap.addInstance(p.A.name, p.B.name, th_value, 1);
-                else if (rel == 999) proteinMap.addInstance(p.A.name, p.B.name, th_value, 2);
+                if (rel == BindAndStick.INCREASED_INTERACTION) proteinMap.addInstance(p.A.name, p.B.name, th_value, 1);
+                else if (rel == BindAndStick.DECREASED_INTERACTION) proteinMap.addInstance(p.A.name, p.B.name, th_value, 2);
 
                 simulation.setInitialMoleculeAmount(p.A.name, p.A.num_Molecules);
                 interactions.put(it);
             }
         }
-        else if (rel == 444)
+        else if (rel == BindAndStick.BIND)
         {
             if (p.A.type_of_object.Equals("Membrane") || p.B.type_of_object.Equals("Membrane"))
             {
@@ -788,7 +788,7 @@ public class SimCellSetup
         else
         {
             it = new TouchAndGo(molecules.getMolecule(p.A.name), molecules.getMolecule(p.B.name),
-                                                molecules.getMolecule(p.new_molecule), null, 777, p.probability);
+                                                molecules.getMolecule(p.new_molecule), null, TouchAndGo.CHANGE, p.probability);
             interactions.put(it);
 
             Dictionary<Molecule, int> dict = new Dictionary<Molecule, int>();
@@ -880,7 +880,7 @@ public class SimCellSetup
         {
             it = new TouchAndGo(molecules.getMolecule(p.A.name), molecules.getMolecule(p.B.name),
                                                 moleculeA, moleculeB,
-                                                888);
+                                                TouchAndGo.UNBIND);
             interactions.put(it);
         }
 
@@ -928,7 +928,7 @@ public class SimCellSetup
 
             it = new TouchAndGo(molecules.getMolecule(p.A.name), molecules.getMolecule(p.B.name),
                                             moleculeA, moleculeB,
-                                            666, p.probability);
+                                            TouchAndGo.ELIMINATION, p.probability);
 
             interactions.put(it);
         }
@@ -946,7 +946,7 @@ public class SimCellSetup
 
                 it = new TouchAndGo(molecules.getMolecule(p.A.name),
                                                         molecules.getMolecule(p.B.name),
-                                                        moleculeA, moleculeB, 993,
+                                                        moleculeA, moleculeB, TouchAndGo.TEMPCHANGEBOTHMOLECULE,
                                                         p.probability);
             }
             else
@@ -957,7 +957,7 @@ public class SimCellSetup
 
                 it = new TouchAndGo(molecules.getMolecule(p.A.name),
                                                         molecules.getMolecule(p.B.name),
-                                                        moleculeA, moleculeB, 991,
+                                                        moleculeA, moleculeB, TouchAndGo.TEMPCHANGEFIRSTMOLECULE,
                                                         p.probability);
             }
 
@@ -971,7 +971,7 @@ public class SimCellSetup
 
             it = new TouchAndGo(molecules.getMolecule(p.A.name),
                                                     molecules.getMolecule(p.B.name),
-                                                    moleculeA, moleculeB, 992,
+                                                    moleculeA, moleculeB, TouchAndGo.TEMPCHANGESECONDMOLECULE,
                                                     p.probability);
 
             interactions.put(it);
