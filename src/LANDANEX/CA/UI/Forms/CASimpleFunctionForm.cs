@@ -2408,9 +2408,9 @@ namespace LANDANEX.CA.UI.Forms
                     CAUser user = userTreeNode.User;
                     // false is passed to CACopyForm as shown. The copy targets are chosen inside
                     // that form.
-                    using (CACopyForm copyFrom = new CACopyForm(user, false))
+                    using (CACopyForm copyForm = new CACopyForm(user, false))
                     {
-                        copyFrom.ShowDialog();
+                        copyForm.ShowDialog();
                     }
                 }
                 else
