@@ -19,6 +19,13 @@ namespace LANDANEX.UI.Tests
             return form;
         }
 
+        /// <summary>The names of the buttons granted to the user, in button order.</summary>
+        private static List<string> ButtonNames(int userID)
+        {
+            return Column("select b.name from t_caaccright r, t_caaccfunc f, t_caoperright o, t_pubtoolbutton b " +
+                "where f.accrightid = r.accrightid and o.acfuncid = f.acfuncid and b.buttonid = o.buttonid and r.userid = ? order by b.buttonorder", userID);
+        }
+
         [Fact]
         public void TickedMenusAndButtonsAreSavedShownAgainAndDeleted()
         {
@@ -38,8 +45,7 @@ namespace LANDANEX.UI.Tests
             form.Close();
 
             Assert.Equal(new[] { "0:01", "0:0101", "0:64", "101:6401", "101:6402" }, Menus(user.UserID));
-            Assert.Equal(new[] { "新增", "删除" }, Column("select b.name from t_caaccright r, t_caaccfunc f, t_caoperright o, t_pubtoolbutton b " +
-                "where f.accrightid = r.accrightid and o.acfuncid = f.acfuncid and b.buttonid = o.buttonid and r.userid = ? order by b.buttonorder", user.UserID));
+            Assert.Equal(new[] { "新增", "删除" }, ButtonNames(user.UserID));
 
             form = OpenFor(user, userClass);
             menus = Find<UltraTree>(form, "treMenu");
@@ -81,8 +87,7 @@ namespace LANDANEX.UI.Tests
             Select(Node(menus, "预算编制", "预算录入"));
             Tool(form, "保存");
             form.Close();
-            Assert.Equal(new[] { "新增" }, Column("select b.name from t_caaccright r, t_caaccfunc f, t_caoperright o, t_pubtoolbutton b " +
-                "where f.accrightid = r.accrightid and o.acfuncid = f.acfuncid and b.buttonid = o.buttonid and r.userid = ?", user.UserID));
+            Assert.Equal(new[] { "新增" }, ButtonNames(user.UserID));
         }
 
         [Fact]
