@@ -777,6 +777,7 @@ namespace CA
             this.efLT_IN_MODIFY_USER.EFEnterText = efGrid1[efGrid1.Row, "REC_REVISOR"].ToString();
             this.efLT_IN_MODIFY_TIME.EFEnterText = efGrid1[efGrid1.Row, "REC_REVISE_TIME"].ToString();
             this.efLT_IN_VERSION.EFEnterText = efGrid1[efGrid1.Row, "version_no"].ToString();
+            this.efComboBox2.Text = efGrid1[efGrid1.Row, "MAT_CODE"].ToString();
 
             // Any ERP_FLAG value other than "1", including an empty cell, shows as "否".
             if (efGrid1[efGrid1.Row, "ERP_FLAG"].ToString() == "1")
@@ -895,6 +896,7 @@ namespace CA
             this.efLT_IN_MODIFY_TIME.EFEnterText = efGrid1[efGrid1.Row, "REC_REVISE_TIME"].ToString();
             // The version loaded here is what Update_Data later sends as VERSION_NO.
             this.efLT_IN_VERSION.EFEnterText = efGrid1[efGrid1.Row, "version_no"].ToString();
+            this.efComboBox2.Text = efGrid1[efGrid1.Row, "MAT_CODE"].ToString();
 
         }
 

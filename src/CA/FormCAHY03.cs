@@ -532,6 +532,10 @@ public class FormCAHY03 : EFForm
         {
             efCB_IN_CBHY_CODE.Enabled = true;
             efLT_IN_CODE_NAME.Enabled = true;
+            efDTP_IN_SHIFT_DATE.Enabled = true;
+            efCB_IN_MAT_NO.Enabled = true;
+            efCB_IN_BACKLOG_CODE.Enabled = true;
+            efCB_IN_CREW_ID.Enabled = true;
 
             return;
         }

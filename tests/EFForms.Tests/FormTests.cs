@@ -60,6 +60,7 @@ namespace EFForms.Tests
             Click(form, 1);
             Press(form, "F4");
             Assert.False(Get<EFLabelText>(form, "efLT_IN_CODE").Enabled);
+            Assert.Equal("熔剂", Get<ComboBox>(form, "efComboBox2").Text);
             Type(form, "efLT_IN_PRICE", "15");
             Choose(form, "efComboBox2", "合金");
             Press(form, "F4");
@@ -204,6 +205,9 @@ namespace EFForms.Tests
             Code("A01", "lime");
             Record("1", "3.5");
             FormCAHY03 form = Open<FormCAHY03>();
+            Press(form, "F4");
+            Press(form, "F4");
+            Assert.True(Get<ComboBox>(form, "efCB_IN_CREW_ID").Enabled);
             Lookup(form, "efCB_IN_CBHY_CODE", 1);
             Assert.Equal("lime", Get<EFLabelText>(form, "efLT_IN_CODE_NAME").EFEnterText);
             Choose(form, "efCB_IN_BACKLOG_CODE", "C");
