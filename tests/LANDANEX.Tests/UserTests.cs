@@ -32,7 +32,7 @@ namespace LANDANEX.Tests
             Assert.Contains(users.FindUsersByManagerID(1), u => u.UserID == user.UserID);
             Assert.Contains(CAServiceFactory.GetCAService().FindUsersByType((int)UserType.Normal), u => u.UserID == user.UserID);
 
-            Assert.True(users.DeleteUser(user.Code, ref errMsg), errMsg);
+            Assert.True(users.DeleteUser(user.Code.ToUpper(), ref errMsg), errMsg);
             Assert.Null(users.FindUser(user.UserID));
         }
 

@@ -196,7 +196,7 @@ namespace LANDANEX.CA.BLL.User
                     errMsg = "用户编码为空值！";
                     return false;
                 }
-                this.userDAO.DeleteUser(userCode);
+                this.userDAO.DeleteUser(userCode.ToLower());
                 return true;
             }
             catch (Exception e)
