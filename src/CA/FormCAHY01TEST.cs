@@ -78,7 +78,7 @@ namespace CA
             reqInfo.SetColVal(1, 1, 3, efshuru_unit.EFEnterText);
             reqInfo.SetColVal(1, 1, 4, efshuru_unit_price.EFEnterText);
 
-            EIInfo rspInfo = EITuxedo.CallService("cahy01_inq", reqInfo);
+            EIInfo rspInfo = EITuxedo.CallService("cahy01_ins", reqInfo);
             if (rspInfo.sys_info.flag != 0)
             {
                 EFMsgInfo = rspInfo.sys_info.msg;

@@ -139,7 +139,11 @@ namespace CA
         private void efCB_BACKLOG_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Item text begins with the unit letter: "C,连铸" gives "C", which loads the caster
-            // items C1 and C2. Any other letter leaves the list as it was.
+            // items C1 and C2. Any other letter, or an emptied box, leaves the list as it was.
+            if (this.efCB_BACKLOG.Text == "")
+            {
+                return;
+            }
             string str = this.efCB_BACKLOG.Text.Substring(0, 1);
             switch (str)
             {
