@@ -486,7 +486,7 @@ namespace ca
             if (rate > 1.0) rate = 1.0;
             else if (rate < 0.0) rate = 0.0;
 
-            if (prob <= rate) return newMolecule.carbonCopy();
+            if (prob <= rate) return NewMolecule;
             return null;
         }
 
