@@ -59,8 +59,7 @@ namespace LANDANEX.UI.Tests
             buttons.SetItemChecked(0, false);
             buttons.SetItemChecked(2, false);
             Tool(form, "保存");
-            Assert.Empty(Column("select o.buttonid from t_caaccright r, t_caaccfunc f, t_caoperright o " +
-                "where f.accrightid = r.accrightid and o.acfuncid = f.acfuncid and r.userid = ?", user.UserID));
+            Assert.Empty(ButtonNames(user.UserID));
 
             Tool(form, "删除");
             form.Close();
